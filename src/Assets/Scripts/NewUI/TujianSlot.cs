@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+using PlanTable;
+using LogicSer;
+
+public class TujianSlot : MonoBehaviour
+{
+    Text monName;
+    Text need;
+    Text reward;
+    Text showNameText;
+    bool load_;
+    void load()
+    {
+        if (load_) { return; }
+        load_ = true;
+        monName = Utils.Find<Text>(transform, "Title");
+        need = Utils.Find<Text>(transform, "need");
+        reward = Utils.Find<Text>(transform, "reward");
+        showNameText = Utils.Find<Text>(transform, "ShowName");
+    }
+
+    public void Show(int killCnt, int takedCnt, string monName, Action ResCall, List<TujianShow> showListTmp)
+    {
+        load();
+        gameObject.SetActive(true);
+        monName = UtilsExtend.replaceAllDigt(monName);
+        TujianShow cnf = null;
+        if (showListTmp == null)
+        {
+            gameObject.SetActive(false);
+            return;
+        }
+
+        TujianShow oldCnf = null;
+        foreach (var loopObject in showListTmp)
+        {
+            if (takedCnt < loopObject.RewardNeed)
+            {
+                cnf = loopObject;
+                break;
+            }
+            oldCnf = loopObject;
+        }
+
+        Action<TujianShow> SetText = thisCnf =>
+        {
+            this.monName.text = thisCnf.Top;
+            showNameText.text = thisCnf.ShowName;
+        };
+
+        if (cnf == null)
+        {
+            if (showListTmp.Count > 0)
+            {
+                cnf = showListTmp[0];
+                SetText.Invoke(oldCnf);
+                need.text = "已结束".ColorText("red");
+                reward.text = "";
+                gameObject.SetActive(false);
+            }
+            return;
+        }
+
+        SetText.Invoke(cnf);
+        need.text = string.Format("{0}{1}/{2}击杀", monName, killCnt, cnf.RewardNeed).ColorText(killCnt >= cnf.RewardNeed ? "green" : "red");
+        transform.Btn(() =>
+        {
+            if (killCnt >= cnf.RewardNeed)
+            {
+                SocketTcp net = LogicService.GetInstance().net;
+                net.SendDataToServer<ReqTujianRewardTake>(MsgId.TujianRewardTake, req => { req.MonName = cnf.MonName; });
+                net.RegistFunc<ResTujianRewardTake>(MsgId.TujianRewardTake, res =>
+                {
+                    ResCall.Invoke();
+                });
+            }
+            else { ExtentOfTips.Fly("击杀数不足"); }
+        });
+
+        reward.text = "奖励内容:\n";
+        foreach (string item in cnf.Reward)
+        {
+            string[] array = item.Split('#');
+            int.TryParse(array[0], out int itemId);
+            PlanTable.Item config = itemId.GetConfigById<PlanTable.Item>();
+            reward.text += (array.Length == 2 ? config.Name + "*" + array[1] : "") + "\n";
+        }
+        if (cnf.RewardAttribute != null && cnf.RewardAttribute.Count > 0)
+        {
+            LogicSer.Attribute attribute = new LogicSer.Attribute();
+            foreach (string item in cnf.RewardAttribute)
+            {
+                string[] array = item.Split('#');
+                int.TryParse(array[0], out int key);
+                int.TryParse(array[1], out int val);
+                attribute.Add(key, val);
+            }
+            reward.text += attribute.GetAttributeText("\n");
+        }
+    }
+}

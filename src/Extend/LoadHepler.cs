@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LoadHepler : MonoBehaviour {
+    void Start() {
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,10 @@
+using Mono.Data.Sqlite;
+using UnityEngine;
+using Debug = UnityEngine.Debug;
+
+namespace PlanTable
+{
+    partial class ConfigData
+    {
+    }
+}

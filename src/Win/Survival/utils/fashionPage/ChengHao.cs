@@ -1,0 +1,110 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ChengHao : MonoBehaviour
+{
+    Transform fashionLayoutContent = null;
+
+    Text attributeContent = null;
+
+    void Awake()
+    {
+        attributeContent = Utils.Find<Text>(this.transform, "Attribute");
+        fashionLayoutContent = this.transform.Find("FrameView/Viewport/Content");
+    }
+
+    void OnEnable()
+    {
+        LogicSer.FashionInfo onInfo = null;
+        LogicSer.Attribute attributeVal = null;
+        var data = ServerData.GetRoleData();
+        var cnt = data.FashionList.Count;
+        UtilsExtend.CloseAllChild(fashionLayoutContent);
+        var index = 0;
+        for (int i = 0; i < cnt; i++)
+        {
+            var val = data.FashionList[i];
+            var fashionCnf = extendOfConfig.GetConfigById<PlanTable.Exterior>(val.FId);
+            if (fashionCnf.Type1 != 4)
+            {
+                continue;
+            }
+            index = fashionLayoutContent.ReloadViewListWithOldChild(index, child =>
+            {
+                Utils.Find<Text>(child, "Name").text = fashionCnf.Name;
+                Utils.Find<SrcAnimator>(child, "Image").SetClips(ResourcesLoader.LoadAtlas("common_p/title/" + fashionCnf.Effects), 10, true).setNativeSize(1);
+                Utils.Find<Text>(child, "Time").text = "剩余 " + UtilsExtend.GetDay((val.EndTime - UtilsExtend.CurTimeOfSeconds())) + " 到期";
+                var toggle = Utils.Find<Toggle>(child, "toggle");
+                toggle.isOn = val.Used;
+                if (val.Used)
+                {
+                    onInfo = val;
+                }
+                var attrib = new LogicSer.Attribute();
+                attrib.Add(fashionCnf.Attribute1.ToArray());
+                if (val.Used)
+                {
+                    attributeVal = attrib;
+                }
+
+                var attributeString = extendItemShowCell.GetAttributeText(attrib, "\n");
+                Utils.Find<Text>(child, "Attribute").text = attributeString;
+
+                child.Btn(() =>
+                {
+                    var net = LogicService.GetInstance().net;
+                    if (val.Used)
+                    {
+                        ExtentOfTips.Confirm("是否卸载该称号，你将失去称号带来的属性", () =>
+                        {
+                            net.SendAndListen<LogicSer.ReqChangeFashionWearing, LogicSer.ResChangeFashionWearing>(LogicSer.MsgId.ChangeFashionWearing,
+                            req =>
+                            {
+                                req.Cnf = val.FId;
+                            }, res =>
+                            {
+                                toggle.isOn = false;
+                                if (onInfo != null)
+                                {
+                                    onInfo.Used = false;
+                                }
+                                onInfo = null;
+                                val.Used = false;
+                            }, true);
+                        });
+                    }
+                    else
+                    {
+                        ExtentOfTips.Confirm("是否穿戴该称号，将获得炫酷外观和" + attributeString, () =>
+                        {
+                            net.SendAndListen<LogicSer.ReqChangeFashionWearing, LogicSer.ResChangeFashionWearing>(LogicSer.MsgId.ChangeFashionWearing,
+                            req =>
+                            {
+                                req.Cnf = val.FId;
+                            }, res =>
+                            {
+                                toggle.isOn = true;
+                                if (onInfo != null)
+                                {
+                                    onInfo.Used = false;
+                                }
+                                onInfo = val;
+                                val.Used = true;
+                            }, true);
+                        });
+                    }
+                }, true);
+            });
+        }
+        if (attributeVal != null)
+        {
+            attributeContent.text = string.Format("当前拥有{0}个称号\n称号拥有属性:{1}", index, UtilsExtend.ColorText(extendItemShowCell.GetAttributeText(attributeVal, "\t"), "green"));
+        }
+        else
+        {
+            attributeContent.text = string.Format("当前拥有{0}个称号\n未穿戴任何称号", index);
+        }
+    }
+
+}
