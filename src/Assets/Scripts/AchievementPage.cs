@@ -43,7 +43,7 @@ public class AchieveSlot : MonoBehaviour
         {
             var vals = val.Split('#');
             int idd; int.TryParse(vals[0], out idd);
-            var cfg = idd.GetConfigById<Item>();
+            var cfg = idd.GetConfigById<PlanTable.Item>();
             reward.text += cfg.Name + " * " + vals[1] + "\t";
         }
 

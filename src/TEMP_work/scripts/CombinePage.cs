@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LogicSer;
 using PlanTable;
+using Item = LogicSer.Item;
 using UnityEngine;
 using UnityEngine.UI;
 

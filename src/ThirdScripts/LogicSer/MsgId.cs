@@ -138,6 +138,7 @@ namespace LogicSer
     public enum RoleKind
     {
         RoleTypePerson = 0,
+        RoleTypeHuman = 0,
         RoleTypeMonster = 1
     }
 

@@ -12,7 +12,7 @@ namespace PlanTable
 		public int Kind;
 		public bool DigMine;
 		public int MapDmgDesc;
-		public int Expshare;
+		public float Expshare;
 		public String Tmap;
 		public String Shows;
 		public int MaxMon;

@@ -1,0 +1,11 @@
+using System;
+
+namespace PlanTable
+{
+    [Serializable]
+	public class Buff: ConfigBase
+	{
+		public String Name;
+		public String effectId;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Common
+{
+    public enum PlatForm
+    {
+        PC,
+        Android,
+        IOS
+    }
+}
