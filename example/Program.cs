@@ -144,12 +144,14 @@ static class Program
 
     static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
-    // 渲染器的替身：打印节点下所有活动的 Text
+    // 渲染器的替身：打印节点下所有活动的 Text 及其路径
     static void Show(Transform node, string path)
     {
         if (!node.gameObject.activeInHierarchy) return;
         if (node.GetComponent<Graphic>() is Text text && text.text.Length > 0)
             Console.WriteLine(path + ": " + text.text.Replace("\n", "\\n"));
-        foreach (Transform child in node) Show(child, path + "/" + child.name);
+        var kids = node.Cast<Transform>().ToList();
+        for (int i = 0; i < kids.Count; i++)   // 同名的兄弟节点用 #i 标出，可直接用于 click
+            Show(kids[i], path + "/" + (kids.Count(k => k.name == kids[i].name) > 1 ? "#" + i : kids[i].name));
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 定时任务（毫秒，在主线程的 Update 中执行；可在其他线程创建任务），返回键处理，共用音源
+/// 定时任务（毫秒，在主线程的 Update 中执行；可在其他线程创建任务），返回键处理，共用音效音源
 /// </summary>
 public class TaskHelper : MonoBehaviour
 {
@@ -22,7 +22,7 @@ public class TaskHelper : MonoBehaviour
 
     private static readonly List<GameTaskCell> newTasks = new List<GameTaskCell>();
     private readonly List<GameTaskCell> tasks = new List<GameTaskCell>();
-    private readonly List<AudioSource> audioSources = new List<AudioSource>();
+    private AudioSource audioSource;
 
     /// <summary>
     /// 等待毫秒后延迟方法
@@ -62,14 +62,11 @@ public class TaskHelper : MonoBehaviour
     }
 
     /// <summary>
-    /// 取一个空闲的音源（都在播放时新建一个）
+    /// 共用的音效音源
     /// </summary>
     public AudioSource GetAudioSource()
     {
-        foreach (var a in audioSources)
-            if (!a.isPlaying) return a;
-        var source = gameObject.AddComponent<AudioSource>();
-        audioSources.Add(source);
-        return source;
+        if (audioSource == null) audioSource = gameObject.AddComponent<AudioSource>();
+        return audioSource;
     }
 }

@@ -33,6 +33,7 @@ public class LoginService
                 EventManager.Singleton.Invoke(EType.BulletinChange);
             });
         });
+        Extend.RegisterErrorMsg(net, null, true);
     }
 
     public void CreateAccount(string account, string pwd, Action<ResRegisterNewUser> res)

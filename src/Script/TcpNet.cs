@@ -87,15 +87,18 @@ public class TcpNet
         int p = port;
         new Thread(() =>
         {
-            try { c.Connect(a, p); }
-            catch (Exception) { Lost(c); return; }
-            lock (sendLock)
+            try
             {
-                if (client != c) { c.Close(); return; }
-                stream = c.GetStream();
-                foreach (var d in waitSend) stream.Write(d, 0, d.Length);
-                waitSend.Clear();
+                c.Connect(a, p);
+                lock (sendLock)
+                {
+                    if (client != c) { c.Close(); return; }
+                    stream = c.GetStream();
+                    foreach (var d in waitSend) stream.Write(d, 0, d.Length);
+                    waitSend.Clear();
+                }
             }
+            catch (Exception) { Lost(c); return; }
             mainQueue.Enqueue(() => connected?.Invoke());
             Receive(c);
         }) { IsBackground = true, Name = "TcpNet " + a + ":" + p }.Start();

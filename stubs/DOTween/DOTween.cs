@@ -45,7 +45,7 @@ namespace DG.Tweening
     {
         internal object target;
         internal float duration, delay, elapsed;
-        internal int loops = 1;
+        internal int loops = 1, bornFrame = Time.frameCount;
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
         internal bool active = true, playing = true;
@@ -62,6 +62,7 @@ namespace DG.Tweening
         internal void Step(float dt)
         {
             if (target is UnityEngine.Object o && o == null) { active = false; return; }   // 目标已销毁：静默结束
+            if (Time.frameCount == bornFrame) return;   // 本帧内创建的补间从下一帧起计时，于创建时刻 + delay + duration 到达终点
             elapsed += dt;
             if (elapsed < delay) return;
             apply ??= setup();
@@ -99,7 +100,9 @@ namespace DG.Tweening
         {
             EngineHost.OnFrame += () =>
             {
-                foreach (var t in tweens.ToArray()) if (t.active && t.playing) t.Step(Time.deltaTime);
+                foreach (var t in tweens.ToArray())
+                    if (t.active && t.playing)
+                        try { t.Step(Time.deltaTime); } catch (Exception e) { Debug.LogException(e); }
                 tweens.RemoveAll(t => !t.active);
             };
             EngineHost.OnReset += () => tweens.Clear();

@@ -115,11 +115,12 @@ namespace UnityEngine
                 foreach (var c in t.go.components) if (c is T r && !c.destroyed) return r;
             return default;
         }
-        public T[] GetComponentsInChildren<T>()
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var list = new List<T>();
+            if (!includeInactive && !go.activeInHierarchy) return list.ToArray();
             foreach (var c in go.components) if (c is T r && !c.destroyed) list.Add(r);
-            foreach (Transform child in transform) list.AddRange(child.GetComponentsInChildren<T>());
+            foreach (var child in transform.children) list.AddRange(child.GetComponentsInChildren<T>(includeInactive));
             return list.ToArray();
         }
     }

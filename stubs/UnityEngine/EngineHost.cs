@@ -98,18 +98,20 @@ namespace UnityEngine
                 if (handlers.Count == 0) continue;
                 var data = new PointerEventData(null) { position = touchPosition };
                 foreach (var b in handlers)
-                {
-                    if (b is EventTrigger et) et.Execute(type, data);
-                    else if (type == EventTriggerType.PointerClick && b is Button btn) { if (btn.interactable) btn.onClick.Invoke(); }
-                    else if (type == EventTriggerType.PointerClick && b is Toggle tg) { if (tg.interactable) tg.isOn = !tg.isOn; }
-                }
+                    try
+                    {
+                        if (b is EventTrigger et) et.Execute(type, data);
+                        else if (type == EventTriggerType.PointerClick && b is Button btn) { if (btn.interactable) btn.onClick.Invoke(); }
+                        else if (type == EventTriggerType.PointerClick && b is Toggle tg) { if (tg.interactable) tg.isOn = !tg.isOn; }
+                    }
+                    catch (Exception e) { Debug.LogException(e); }   // 与 Unity 的事件系统一样：记录异常，不向外抛
                 return;
             }
         }
 
         private static bool Handles(Behaviour b, EventTriggerType type) =>
             b is EventTrigger || (b is Selectable && (type == EventTriggerType.PointerDown || type == EventTriggerType.PointerUp))
-            || ((b is Button || b is Toggle) && type == EventTriggerType.PointerClick);
+            || ((b is Button || b is Toggle || b is InputField || b is Dropdown) && type == EventTriggerType.PointerClick);
 
         // ---- 生命周期 ----
         private static bool Running(Behaviour b) => !b.destroyed && b.awoken && b.enabled && b.go != null && b.go.live;

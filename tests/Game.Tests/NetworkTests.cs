@@ -71,6 +71,32 @@ public class NetworkTests
         Assert.Equal("mail;line;zero;", events);
         Assert.NotNull(ServerData.FindMail("m1"));
         Assert.Equal("hello", LogicService.lineMsg.Dequeue());
+        service.net.CloseAll();
+        l.Stop();
+    }
+
+    [Fact]
+    public void LoginServiceAsksBulletinOnConnectAndRaisesBulletinChange()
+    {
+        var l = Listen();
+        var old = Resources.RootFolder;
+        Resources.RootFolder = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(Resources.RootFolder, "etc_p"));
+        File.WriteAllText(Path.Combine(Resources.RootFolder, "etc_p/loginServer.txt"), "127.0.0.1:" + Port(l));
+        int changed = 0;
+        EventManager.Singleton.Add(EType.BulletinChange, () => changed++);
+        var ls = LoginService.GetInstance();
+        Resources.RootFolder = old;
+        var s = l.AcceptTcpClient().GetStream();
+        var head = new byte[8];
+        RunUntil(() => s.DataAvailable);
+        s.ReadExactly(head, 0, 8);
+        Assert.Equal((int)LoginSer.MsgId.Bulletin, (head[4] << 24) | (head[5] << 16) | (head[6] << 8) | head[7]);
+        s.Write(Frame((int)LoginSer.MsgId.Bulletin, Serializer.Proto.Marshal(new LoginSer.ResBulletin { Bulletin = "公告" })));
+        RunUntil(() => changed > 0);
+        Assert.Equal(1, changed);
+        Assert.Equal("公告", ls.bulletin);
+        ls.CloseNet();
         l.Stop();
     }
 }

@@ -31,5 +31,4 @@ namespace LogicSer
     public class ChargeNotify : Message { public long ChargeAmount; }
     public class ZeroTimeInvokeNotify : Message { }
     public class GameLineNoticeNotify : Message { public string Msg; }
-    public class PkPointNotify : Message { public int PkPoint; }
 }
