@@ -1,5 +1,6 @@
 // 宿主示例：做 Unity 的那一份工作——搭场景、跑播放器循环、把标准输入的命令转成点击与输入。
-// 命令（每行一条）：click <路径> | type <路径> <文字> | wait <秒> | show <路径> | quit
+// 命令（每行一条）：click <路径> [x y]（x y：点在屏幕上的位置） | type <路径> <文字> | pick <下拉框路径> <选项序号> | slide <滑条路径> <值> | key <键名，如 Escape> | wait <秒> | show <路径> | quit
+// 游戏调用 Application.Quit 时程序结束。
 // 路径从 UIManager.root（ROOT）、UIManager 所在节点或场景根找起；"(Clone)" 可省；"#i" 表示第 i 个子节点。
 using System;
 using System.Collections.Concurrent;
@@ -45,6 +46,9 @@ static class Program
         ui.Find("hongbaopool");
         sceneRoots.AddRange(new[] { canvas.transform, camera.transform, eventSystem.transform, world.transform, chat.transform });
         ui.gameObject.AddComponent<UIManager>();
+        LoginService.GetInstance();   // 登录服连接与场景一同存在：开场即连上、取公告
+        var quitting = false;
+        Application.quitting += () => quitting = true;
 
         // 标准输入在后台线程读，主线程一直跑帧
         var lines = new BlockingCollection<string>();
@@ -56,24 +60,27 @@ static class Program
         }) { IsBackground = true }.Start();
 
         double waitUntil = 0;
+        long frame = 0, waitFrame = 0;   // 等待按墙钟和帧数都要走够：机器忙时慢帧不吃掉等待
         var clock = System.Diagnostics.Stopwatch.StartNew();
-        while (true)
+        while (!quitting)
         {
             var start = clock.Elapsed.TotalSeconds;
             EngineHost.RunFrame();
-            if (start >= waitUntil)
+            if (++frame >= waitFrame && start >= waitUntil)
             {
-                while (lines.TryTake(out var line))
+                while (!quitting && lines.TryTake(out var line))
                 {
                     var wait = Run(line.Trim());
                     if (wait < 0) return 0;
-                    if (wait > 0) { waitUntil = clock.Elapsed.TotalSeconds + wait; break; }
+                    if (wait > 0) { waitUntil = clock.Elapsed.TotalSeconds + wait; waitFrame = frame + (long)(wait / FrameSeconds); break; }
                 }
-                if (lines.IsCompleted && start >= waitUntil && lines.Count == 0) return 0;
+                if (lines.IsCompleted && lines.Count == 0 && frame >= waitFrame && start >= waitUntil) return 0;
             }
             var left = FrameSeconds - (clock.Elapsed.TotalSeconds - start);
             if (left > 0) Thread.Sleep(TimeSpan.FromSeconds(left));
         }
+        Console.WriteLine("[Application.Quit]");
+        return 0;
     }
 
     // 执行一条命令；返回要等待的秒数，-1 表示退出
@@ -88,12 +95,18 @@ static class Program
             {
                 case "quit": return -1;
                 case "wait": return double.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture);
-                case "click": EngineHost.Click(Node(parts[1])); break;
+                case "click":
+                    var at = parts.Length > 2 ? parts[2].Split(' ').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray() : null;
+                    EngineHost.Click(Node(parts[1]), at == null ? (Vector2?)null : new Vector2(at[0], at[1]));
+                    break;
                 case "type":
                     var field = Node(parts[1]).GetComponent<InputField>();
                     field.text = parts.Length > 2 ? parts[2] : "";
                     field.onEndEdit.Invoke(field.text);
                     break;
+                case "key": EngineHost.KeyDown(Enum.Parse<KeyCode>(parts[1], true)); break;
+                case "pick": Node(parts[1]).GetComponent<Dropdown>().value = int.Parse(parts[2]); break;
+                case "slide": Node(parts[1]).GetComponent<Slider>().value = float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture); break;
                 case "show":
                     var node = Node(parts.Length > 1 ? parts[1] : ".");
                     Console.WriteLine("[show " + PathOf(node) + "]");

@@ -489,7 +489,7 @@ namespace Game
                 if (ServerData.GetRoleUid() != roleNetBean.Uid)
                     return;
                 //吃药
-                if (roleNetBean.Hp / (float)roleNetBean.MaxHp < OptionPage.mpAutoVal && Time.realtimeSinceStartup - lastHpDrugMills >= timeGap)
+                if (roleNetBean.Hp / (float)roleNetBean.MaxHp < OptionPage.hpAutoVal && Time.realtimeSinceStartup - lastHpDrugMills >= timeGap)
                 {
                     List<Item> drugs = ServerData.GetItemListByItemType(EquipType.ItemTypeDRUG);
                     if (drugs != null && drugs.Count > 0)

@@ -31,6 +31,7 @@ public class TopUI : MonoBehaviour
         roleNameVal = Utils.Find<Text>(transform, "topUI/name/val");
         transform.Find("topUI/diamond").OnEvent(EventTriggerType.PointerClick, (_) =>
         {
+            UIManager.OpenPanel(UIManager.UIType.GameShop);
         });
         diamondVal = Utils.Find<Text>(transform, "topUI/diamond/val");
 
@@ -54,7 +55,7 @@ public class TopUI : MonoBehaviour
                         return false;
                     }
 
-                    if (ServerData.diamondCnt <= 1000)
+                    if (ServerData.diamondCnt < 1000)
                     {
                         "元宝不足".Fly();
                         return false;

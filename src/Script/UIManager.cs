@@ -458,6 +458,12 @@ public class UIManager : MonoBehaviour
             SetUI(Instantiate(ui, transform), UIType.ChatPage);
         }, true);
         #endregion
+        #region GameShop
+        ResourcesLoader.LoadPrefab("gameStore/gameStore", (ui) =>
+        {
+            SetUI(Instantiate(ui, transform), UIType.GameShop);
+        }, true);
+        #endregion
     }
 
 

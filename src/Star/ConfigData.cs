@@ -705,7 +705,7 @@ Achieve.Add(110, new Achieve(){
 	AchieveDesc = "高级抽奖券1张,血蓝10点,绿龙气旋",
 	CompleteDesc = "白野猪1只",
 	RewardItem = new List<string>
-{"434#1","622",},
+{"434#1","622#1",},
 	RewardAttribute = new List<string>
 {"1#20","2#20",},
 	AchieveIcon = "",
@@ -753,7 +753,7 @@ Achieve.Add(113, new Achieve(){
 	AchieveDesc = "高级抽奖券4张,血蓝60点,紫龙气旋",
 	CompleteDesc = "白野猪100只",
 	RewardItem = new List<string>
-{"434#4","623",},
+{"434#4","623#1",},
 	RewardAttribute = new List<string>
 {"1#120","2#120",},
 	AchieveIcon = "",
@@ -801,7 +801,7 @@ Achieve.Add(116, new Achieve(){
 	AchieveDesc = "骚猪王边框,血蓝300点,火龙气旋",
 	CompleteDesc = "白野猪1000只",
 	RewardItem = new List<string>
-{"561#1","624",},
+{"561#1","624#1",},
 	RewardAttribute = new List<string>
 {"1#300","2#300",},
 	AchieveIcon = "",

@@ -68,7 +68,7 @@ static class GameServer
                 foreach (var n in (entry?["notify"] as JsonArray) ?? new JsonArray())
                 {
                     string nName = (string)n["id"];
-                    Send(s, (int)Enum.Parse(msgIdType, nName), Build(game.GetType(ns + "." + nName), n["body"]));
+                    Send(s, (int)Enum.Parse(msgIdType, nName), Build(game.GetType(ns + "." + nName) ?? game.GetType(ns + ".Res" + nName), n["body"]));
                 }
             }
         }

@@ -53,9 +53,10 @@ namespace UnityEngine
         // 按下一个键：下一帧里 Input.GetKeyDown(key) 为真
         public static void KeyDown(KeyCode key) => keysDown.Add(key);
 
-        public static void Click(Transform node)
+        // position：点在屏幕上的位置（缺省为节点的位置），Input.GetTouch(0) 读到它
+        public static void Click(Transform node, Vector2? position = null)
         {
-            touchPosition = node.position;
+            touchPosition = position ?? (Vector2)node.position;
             touchCount = 1;
             Send(node, EventTriggerType.PointerDown);
             Send(node, EventTriggerType.PointerUp);
@@ -78,6 +79,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            foreach (var g in objects.ToArray()) if (g.m_Transform.parent == null) DestroyTree(g, false);   // 像卸载场景：OnDisable/OnDestroy
             foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); pendingDestroy.Clear();
             Resources.cache.Clear();

@@ -72,7 +72,9 @@ namespace UnityEngine
                 foreach (var name in line.Substring(colon + 1).Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
                 {
                     var type = FindType(name) ?? throw new InvalidOperationException($"{file}: 找不到组件类型 {name}");
-                    if (node.gameObject.components.All(c => c.GetType() != type)) node.gameObject.AddComponent(type);
+                    if (node.gameObject.components.All(c => c.GetType() != type)
+                        && node.gameObject.AddComponent(type) is Tilemaps.Tilemap map && FindFile(path + "/" + nodePath, typeof(TextAsset)) is string tiles)
+                        map.Paint(File.ReadAllText(tiles));
                 }
             }
             return root;

@@ -31,10 +31,20 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Tilemaps
 {
-    // 没有瓦片数据：每个格子都是空的
+    // 瓦片数据来自视图文件旁的文本 <预制体路径>/<节点路径>.txt（Resources 载入时读）：第 i 行第 j 个字符是格子 (j, -i)，
+    // 空格与 '.' 无瓦片，其他字符有瓦片；没有文本时每个格子都是空的
     public class Tilemap : GridLayout
     {
-        public Sprite GetSprite(Vector3Int position) => null;
+        private static readonly Sprite tile = new Sprite();
+        private System.Collections.Generic.HashSet<Vector3Int> tiles = new System.Collections.Generic.HashSet<Vector3Int>();
+        internal void Paint(string text)
+        {
+            var rows = text.Replace("\r", "").Split('\n');
+            for (int i = 0; i < rows.Length; i++)
+                for (int j = 0; j < rows[i].Length; j++)
+                    if (rows[i][j] != ' ' && rows[i][j] != '.') tiles.Add(new Vector3Int(j, -i, 0));
+        }
+        public Sprite GetSprite(Vector3Int position) => tiles.Contains(position) ? tile : null;
         public Vector3 GetCellCenterLocal(Vector3Int position) =>
             new Vector3((position.x + 0.5f) * cellSize.x, (position.y + 0.5f) * cellSize.y, 0);
         public Vector3 GetCellCenterWorld(Vector3Int position) => transform.position + GetCellCenterLocal(position);

@@ -82,7 +82,8 @@ namespace UnityEngine.UI
         private Graphic m_Placeholder;
         public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
         public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-        public Graphic placeholder { get => m_Placeholder; set => m_Placeholder = value; }
+        // 未设时取子节点 Placeholder 上的 Text（Unity 新建输入框时的默认结构）
+        public Graphic placeholder { get => m_Placeholder ?? (m_Placeholder = transform.Find("Placeholder").GetComponent<Text>()); set => m_Placeholder = value; }
         public string text
         {
             get => m_Text;

@@ -56,6 +56,7 @@ public class NetworkTests
     [Fact]
     public void LogicServiceNotifiesUpdateServerDataAndRaiseEvents()
     {
+        EngineHost.Reset();
         var l = Listen();
         var service = LogicService.GetInstance();
         service.StartNet("127.0.0.1", Port(l), "tok", null);

@@ -196,5 +196,17 @@ public class GamePlay: MonoBehaviour
 				OpenPage("combinePage", "合成装备");
 			});
 		});
+
+		// 交易市场
+		num = UtilsExtend.ReloadViewListWithOldChild(btnGroup, num, (child) =>
+		{
+			Utils.Find<Text>(child, "Text").text = "交易市场";
+			var check = UIManager.GetInstance().CheckUnlockSystem(child, UIManager.SystemType.ShopArea);
+			Extend.Btn(child, () =>
+			{
+				if(!check()) return;
+				OpenPage("trade", "交易市场");
+			});
+		});
 	}
 }

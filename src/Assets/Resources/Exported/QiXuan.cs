@@ -84,7 +84,7 @@ public class QiXuan : MonoBehaviour
 								if(onInfo != null){
 									onInfo.Used = false;
 								}
-								onInfo = null;
+								onInfo = val;
 								val.Used = true;
 							}, true));
 

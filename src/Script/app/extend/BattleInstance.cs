@@ -607,7 +607,7 @@ public class BattleInstance : MonoBehaviour
             startPoint.x += UnityEngine.Random.Range(0.1f, 0.4f);
             startPoint.y += UnityEngine.Random.Range(0.1f, 0.4f);
             img.transform.position = startPoint;
-            Vector3[] pths = UtilsExtend.DrawCurve(endPoint, endPoint, 150);
+            Vector3[] pths = UtilsExtend.DrawCurve(startPoint, endPoint, 150);
             img.transform.DOPath(pths, 0.5f, PathType.Linear, PathMode.Full3D, 10, null).SetDelay(0.5f).OnComplete(delegate
             {
                 this.putInFlyPool(img.transform);

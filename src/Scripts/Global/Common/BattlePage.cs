@@ -34,6 +34,7 @@ public class BattlePage : MonoBehaviour
             Extend.SetRedDotOff(battleToggle.transform);
         });
         chatFloatBtn.OnEvent(EventTriggerType.EndDrag, _ => { drag = false; });
+        setBtnEvent();
         //聊天消息
         EventManager.Singleton.Add(EType.NewChat, () =>
         {

@@ -119,6 +119,7 @@ public class Trade : MonoBehaviour
     IEnumerator LoadAllSellingList()
     {
         var close = false;
+        itemContent.CloseAllChild();
         var index = 0;
         foreach (var bean in shopList.List)
         {
@@ -186,6 +187,7 @@ public class Trade : MonoBehaviour
         net.SendAndListen<LogicSer.ReqShowSelfSellItem, LogicSer.ResShowSelfSellItem>(LogicSer.MsgId.ShowSelfSellItem, (req) => { }, (res) =>
           {
               var close = false;
+              itemContent.CloseAllChild();
               var index = 0;
               foreach (var bean in res.List)
               {
@@ -250,6 +252,7 @@ public class Trade : MonoBehaviour
         net.SendAndListen<LogicSer.ReqShopShowSelfHistory, LogicSer.ResShopShowSelfHistory>(LogicSer.MsgId.ShopShowSelfHistory, (res) =>
         {
             var close = false;
+            itemContent.CloseAllChild();
             var index = 0;
             foreach (var bean in res.List)
             {
@@ -291,6 +294,7 @@ public class Trade : MonoBehaviour
     void LoadMyPackage()
     {
         var close = false;
+        itemContent.CloseAllChild();
         var index = 0;
         var package = ServerData.GetRoleData().Package;
         foreach (var item in package.Items)

@@ -30,7 +30,7 @@ public class EquipCollection : MonoBehaviour
         for (int i = 0; i < cnfList.Count; i++)
         {
             var cnf = cnfList[i];
-            i = content.ReloadViewListWithOldChild(i, prefab, slot =>
+            content.ReloadViewListWithOldChild(i, prefab, slot =>
             {
                 var showL = slot.GetComponent<EquipCollectionSlot>();
                 ServerData.ResEquipCollectionInfo.CollectionInfo.TryGetValue(cnf.Id, out var collection);

@@ -54,7 +54,7 @@ public class LotteryPage : MonoBehaviour
         var IdList = idDict.Keys.OrderByDescending(c => c).ToList();
         for (int index = 0; index < IdList.Count; index++)
         {
-            index = content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
+            content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
             {
                 child.GetComponent<ItemSlot>().Show(IdList[index]).OpenDialog();
             });
@@ -157,7 +157,7 @@ public class LotteryPage : MonoBehaviour
         var IdList = idDict.Keys.OrderByDescending(c => c).ToList();
         for (int index = 0; index < IdList.Count; index++)
         {
-            index = content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
+            content.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(), (child) =>
              {
                  child.GetComponent<ItemSlot>().Show(IdList[index]).OpenDialog();
              });
