@@ -104,7 +104,7 @@ namespace UnityEngine
                     {
                         if (b is EventTrigger et) et.Execute(type, data);
                         else if (type == EventTriggerType.PointerClick && b is Button btn) { if (btn.interactable) btn.onClick.Invoke(); }
-                        else if (type == EventTriggerType.PointerClick && b is Toggle tg) { if (tg.interactable) tg.isOn = !tg.isOn; }
+                        else if (type == EventTriggerType.PointerClick && b is Toggle tg) { if (tg.interactable && (!tg.isOn || tg.group == null || tg.group.allowSwitchOff)) tg.isOn = !tg.isOn; }
                     }
                     catch (Exception e) { Debug.LogException(e); }   // 与 Unity 的事件系统一样：记录异常，不向外抛
                 return;

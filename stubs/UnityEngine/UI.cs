@@ -1,5 +1,7 @@
 // 替身：Unity UI 组件（stand-in for Unity: UnityEngine.UI）；不绘制，只保存状态、发出值变化事件
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -68,8 +70,28 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get => m_IsOn;
-            set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); }
+            set
+            {
+                if (m_IsOn == value) return;
+                m_IsOn = value;
+                // 同组：先关掉组里其余的开关（发出它们的 false），再发出自己的 true
+                if (value && group != null)
+                    foreach (var t in transform.parent.children.ToArray())
+                        foreach (var c in t.go.components.ToArray()) if (c is Toggle o && o != this && !c.destroyed) o.isOn = false;
+                onValueChanged.Invoke(value);
+            }
         }
+        // 所属的组：父节点上的 ToggleGroup
+        internal ToggleGroup group
+        {
+            get { foreach (var c in transform.parent?.go.components ?? new List<Component>()) if (c is ToggleGroup g && !c.destroyed) return g; return null; }
+        }
+    }
+
+    // 开关组：组里开一个就关掉其余的；allowSwitchOff 为 false 时点已开的开关不关
+    public class ToggleGroup : UIBehaviour
+    {
+        public bool allowSwitchOff { get; set; }
     }
 
     public class InputField : Selectable

@@ -197,15 +197,17 @@ show stateUI", a => a["Login"]["response"]["Info"]["MonthCardUser"] = true);
         Assert.DoesNotContain("[show Canvas/UI/ROOT(Clone)/stateUI]", client);
     }
 
-    // J9：底栏开关各页：角色页开了又关，地图页、玩法页打开（玩法页打开时再取副本数据）
+    // J9：底栏是一组页签：再点开着的角色页不关；点地图页关掉角色页，点玩法页关掉地图页（玩法页打开时再取副本数据）
     [Fact]
     public void BottomTogglesOpenAndCloseTheMainPages()
     {
         var (client, server) = Play.Run(Account, Entered + Reward + @"click stateUI/bottomUI/roleBtn
 wait 0.3
-show uiGroup/rolePage
 click stateUI/bottomUI/roleBtn
+show uiGroup/rolePage
 click stateUI/bottomUI/mapBtn
+wait 0.3
+show uiGroup
 click stateUI/bottomUI/missionBtn
 wait 0.3
 show uiGroup");
@@ -213,7 +215,8 @@ show uiGroup");
         Assert.Contains("package/Content/child0/itemSlot(Clone)/name: 小血瓶", shown[1]);
         Assert.DoesNotContain("rolePage", shown[2]);
         Assert.Contains("mapPage(Clone)/mapPage/outSide/view/Content/child0/Name: 新手村", shown[2]);
-        Assert.Contains("GamePlay(Clone)/pageBg/btnGroup/child0/Text: 开服福利", shown[2]);
+        Assert.DoesNotContain("mapPage", shown[3]);
+        Assert.Contains("GamePlay(Clone)/pageBg/btnGroup/child0/Text: 开服福利", shown[3]);
         Assert.Equal(2, Count(server, "[logic] GameInstanceData"));
     }
 }

@@ -37,8 +37,8 @@ public class BattleJobsTests
         ["Uid"] = uid, ["Location"] = new JsonObject { ["X"] = x, ["Y"] = 6 }, ["Hp"] = 100, ["MaxHp"] = 100,
         ["BattleKind"] = new JsonObject { ["RoleKind"] = 0, ["RoleName"] = name, ["GuildId"] = guild },
     };
-    // 把 10001 设为会长：打开玩法里的沙巴行会页
-    const string Leader = "click stateUI/bottomUI/missionBtn\nwait 0.3\nclick uiGroup/GamePlay/pageBg/btnGroup/#6\nwait 0.5\n";
+    // 把 10001 设为会长：打开玩法里的沙巴行会页，再回到战斗页
+    const string Leader = "click stateUI/bottomUI/missionBtn\nwait 0.3\nclick uiGroup/GamePlay/pageBg/btnGroup/#6\nwait 0.5\nclick stateUI/bottomUI/battleBtn\nwait 0.3\n";
 
     [Fact]
     public void J10_BattleDropsExpLevelUpAutoSellAndDeathReturn()
@@ -134,16 +134,17 @@ public class BattleJobsTests
     [Fact]
     public void J16_SneakAttackNeedsTheLeaderAndTwentyMembers()
     {
-        // 栈道里只有自己一个行会成员；成为会长时又来了 19 个；重开页面才重新数人
+        // 栈道里只有自己一个行会成员；从药栏喝药时又来了 19 个；重开页面才重新数人
         var (client, server) = Play.Run("answers-battle.json", In + "click stateUI/bottomUI/mapBtn\nwait 0.3\n" + Travel(1, 13)
             + $"show {Battle}huanggong\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\n{Fly}" + Leader
-            + $"click {Battle}touxi/confirmBtn\n{Fly}click {Battle}touxi/closeBtn\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\nwait 0.2\n"
+            + $"click {Battle}touxi/confirmBtn\n{Fly}click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.3\n"
+            + $"click {Battle}touxi/closeBtn\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\nwait 0.2\n"
             + Yes + $"show {Battle}touxi",
-            a => Notify(a, "GuildPage").Add(new JsonObject
+            a => Notify(a, "BattleQuickDrug").Add(new JsonObject
             {
                 ["id"] = "BattleDataNotify",
                 ["body"] = new JsonObject { ["RoleList"] = new JsonArray(Enumerable.Range(1, 19).Select(i => (JsonNode)Spawn(40000 + i, i % 12, "会员" + i, 7)).ToArray()) },
-            }));
+            }), data: Prefs("{\"DrugSetting0\":\"31\"}"));
         Assert.Contains("huanggong/Text: 暗道偷袭", Shown(client, 1));
         Assert.Contains("peopleCnt: 栈道本行会人员数量1人", Shown(client, 2));
         Assert.Contains("不是会长没有操作权限", Shown(client, 3));

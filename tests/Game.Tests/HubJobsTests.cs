@@ -87,7 +87,7 @@ public class HubJobsTests
         var (client, server) = Play.Run(Hub, Play.Enter + Open + Sys + "Fashion\nwait 0.3\n"
             + Swap(1, "Texiao") + Swap(2, "ChiBang")
             + "click uiGroup/GamePlay/pageBg/pageContent/Close\n" + Sys + "Fashion\nwait 0.3\n"
-            + $"show {fashion}Texiao/Attribute\nshow {fashion}ChiBang/Attribute");
+            + $"click {fashion}btnGroup/#1\nwait 0.2\nshow {fashion}Texiao/Attribute\nclick {fashion}btnGroup/#2\nwait 0.2\nshow {fashion}ChiBang/Attribute");
         Assert.Contains("[logic] ChangeFashionWearing {\"Cnf\":101}", server);
         Assert.Contains("[logic] ChangeFashionWearing {\"Cnf\":303}", server);
         Assert.Contains("气旋拥有属性:<color=green>攻击力:5-0\t防御:3-5</color>", client);
