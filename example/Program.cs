@@ -74,12 +74,12 @@ static class Program
                     if (wait < 0) return 0;
                     if (wait > 0) { waitUntil = clock.Elapsed.TotalSeconds + wait; waitFrame = frame + (long)(wait / FrameSeconds); break; }
                 }
-                if (lines.IsCompleted && lines.Count == 0 && frame >= waitFrame && start >= waitUntil) return 0;
+                if (lines.IsCompleted && lines.Count == 0 && frame >= waitFrame && start >= waitUntil) break;
             }
             var left = FrameSeconds - (clock.Elapsed.TotalSeconds - start);
             if (left > 0) Thread.Sleep(TimeSpan.FromSeconds(left));
         }
-        Console.WriteLine("[Application.Quit]");
+        if (quitting) Console.WriteLine("[Application.Quit]");
         return 0;
     }
 
