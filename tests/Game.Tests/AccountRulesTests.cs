@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using LogicSer;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,20 +11,7 @@ public class AccountRulesTests
 {
     static Transform canvas;
 
-    // 游戏的开始：画布下的 UIManager（ROOT、TopUI、登录页），再放入角色
-    static void Start(AccountInfo role)
-    {
-        EngineHost.Reset();
-        EventManager.Singleton.Clear(EType.LevelUp);
-        ((Queue<Text>)typeof(TipsManager).GetField("floatingMsgList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        PlayerPrefs.Folder = Directory.CreateTempSubdirectory("account").FullName;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        canvas = new GameObject("Canvas").AddComponent<Canvas>().transform;
-        var ui = new GameObject("UI");
-        ui.transform.SetParent(canvas);
-        ui.AddComponent<UIManager>();
-        ServerData.SetRoleData(role);
-    }
+    static void Start(AccountInfo role) => canvas = Play.Scene(role);
 
     // 飘出的提示
     static List<string> Flown() =>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using LogicSer;
@@ -14,18 +13,7 @@ public class BattleRulesTests
     static Item It(int id, long count, EquipType type, ChangeType change = ChangeType.None, long uid = 0) =>
         new Item { ItemId = id, Count = count, ItemType = type, ChangeType = change, ItemUUID = uid };
 
-    // 游戏的开始：画布下的 UIManager（ROOT、TopUI），再放入角色
-    static void Start(AccountInfo role)
-    {
-        EngineHost.Reset();
-        EventManager.Singleton.Clear(EType.LevelUp);
-        PlayerPrefs.Folder = Directory.CreateTempSubdirectory("battle").FullName;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        var ui = new GameObject("UI");
-        ui.transform.SetParent(new GameObject("Canvas").AddComponent<Canvas>().transform);
-        ui.AddComponent<UIManager>();
-        ServerData.SetRoleData(role);
-    }
+    static void Start(AccountInfo role) => Play.Scene(role);
 
     // 点地走路的寻路：八方向贪心走，绕开 block 格；走不到（地图外）给 null
     [Fact]

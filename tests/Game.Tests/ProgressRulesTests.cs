@@ -1,4 +1,3 @@
-using System.IO;
 using System.Reflection;
 using LogicSer;
 using PlanTable;
@@ -12,19 +11,7 @@ public class ProgressRulesTests
 {
     static Transform canvas;
 
-    // 游戏的开始：画布下的 UIManager（ROOT、TopUI），再放入角色
-    static void Start(int level)
-    {
-        EngineHost.Reset();
-        PlayerPrefs.Folder = Directory.CreateTempSubdirectory("progress").FullName;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        new GameObject("ChatService").AddComponent<ChatService>();
-        canvas = new GameObject("Canvas").AddComponent<Canvas>().transform;
-        var ui = new GameObject("UI");
-        ui.transform.SetParent(canvas);
-        ui.AddComponent<UIManager>();
-        ServerData.SetRoleData(new AccountInfo { UUID = 10001, Level = level, Package = new PackageInfo() });
-    }
+    static void Start(int level) => canvas = Play.Scene(new AccountInfo { UUID = 10001, Level = level });
 
     static string LastFly() => canvas.GetChild(canvas.childCount - 1).GetComponent<Text>().text;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using LogicSer;
 using UnityEngine;
@@ -10,17 +9,7 @@ using Xunit;
 [Collection("engine")]
 public class SocialRulesTests
 {
-    // 游戏的开始：场景、UIManager（ROOT、TopUI），再放入角色
-    static void Start(AccountInfo role)
-    {
-        EngineHost.Reset();
-        PlayerPrefs.Folder = Directory.CreateTempSubdirectory("social").FullName;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        new GameObject("ChatService").AddComponent<ChatService>();
-        new GameObject("UI").AddComponent<UIManager>();
-        role.Package ??= new PackageInfo();
-        ServerData.SetRoleData(role);
-    }
+    static void Start(AccountInfo role) => Play.Scene(role);
 
     static Transform Load(string prefab) => Object.Instantiate(ResourcesLoader.LoadPrefab(prefab));
 
