@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -90,10 +89,9 @@ static class GameServer
 
     static object Unmarshal(Type t, byte[] data)
     {
-        var m = typeof(Serializer.Proto).GetMethods().First(x => x.Name == "Unmarshal" && x.IsGenericMethodDefinition).MakeGenericMethod(t);
-        var args = new object[] { data, null };
-        m.Invoke(null, args);
-        return args[1] ?? Activator.CreateInstance(t);
+        var msg = (Serializer.ISerializable)Activator.CreateInstance(t);
+        Serializer.Proto.Unmarshal(data, ref msg);
+        return msg;
     }
 
     static object Build(Type t, JsonNode body) => body == null ? Activator.CreateInstance(t) : body.Deserialize(t, json);
@@ -101,15 +99,11 @@ static class GameServer
     //回复不加密（SocketTcp 收到后直接解析）
     static void Send(NetworkStream s, int id, object msg)
     {
-        var m = typeof(Serializer.Proto).GetMethods().First(x => x.Name == "Marshal");
-        if (m.IsGenericMethodDefinition) m = m.MakeGenericMethod(msg.GetType());
-        var payload = (byte[])m.Invoke(null, new[] { msg });
+        var payload = Serializer.Proto.Marshal((Serializer.ISerializable)msg);
         var frame = new byte[payload.Length + 8];
-        WriteInt(frame, 0, payload.Length + 4);
-        WriteInt(frame, 4, id);
+        (payload.Length + 4).IntoBytesBigEnd().CopyTo(frame, 0);
+        id.IntoBytesBigEnd().CopyTo(frame, 4);
         payload.CopyTo(frame, 8);
         lock (s) s.Write(frame, 0, frame.Length);
     }
-
-    static void WriteInt(byte[] b, int o, int v) { b[o] = (byte)(v >> 24); b[o + 1] = (byte)(v >> 16); b[o + 2] = (byte)(v >> 8); b[o + 3] = (byte)v; }
 }
