@@ -8,16 +8,12 @@ using UnityEngine.UI;
 /// </summary>
 public static class Utils
 {
-    public const long OneDaySec = 86400;
+    public const long OneDaySec = UtilsExtend.OneDaySec;
 
     /// <summary>
-    /// 查找子节点上的组件（普通静态方法，扩展方法形式见 Extend.Find）
+    /// 查找子节点上的组件（普通静态方法，同 Extend.Find）
     /// </summary>
-    public static T Find<T>(Transform parent, string path) where T : Component
-    {
-        var node = parent.Find(path);
-        return node == null ? null : node.GetComponent<T>();
-    }
+    public static T Find<T>(Transform parent, string path) where T : Component => parent.Find<T>(path);
 
     public static T Find<T>(GameObject parent, string path) where T : Component => Find<T>(parent.transform, path);
 
