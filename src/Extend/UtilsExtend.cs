@@ -10,7 +10,7 @@ public static class UtilsExtend
     public const long OneDaySec = 86400;
 
     /// <summary>
-    /// 刷新列表：复用第 index 个子节点（不够时复制第一个子节点），激活后回调，返回下一个位置
+    /// 刷新列表：复用第 index 个子节点（不够时复制第一个子节点），激活后回调，返回下一个位置；index 为 0 时先隐藏所有子节点
     /// </summary>
     public static int ReloadViewListWithOldChild(this Transform parent, int index, Action<Transform> call = null)
     {
@@ -18,10 +18,11 @@ public static class UtilsExtend
     }
 
     /// <summary>
-    /// 刷新列表：复用第 index 个子节点（不够时用 prefab 创建），激活后回调，返回下一个位置
+    /// 刷新列表：复用第 index 个子节点（不够时用 prefab 创建），激活后回调，返回下一个位置；index 为 0 时先隐藏所有子节点
     /// </summary>
     public static int ReloadViewListWithOldChild(this Transform parent, int index, Transform prefab, Action<Transform> call)
     {
+        if (index == 0) parent.CloseAllChild();
         Transform child = index < parent.childCount ? parent.GetChild(index) : UnityEngine.Object.Instantiate(prefab, parent);
         child.gameObject.SetActive(true);
         call?.Invoke(child);

@@ -1,5 +1,6 @@
 // 替身：Unity 的 Resources 与 PlayerPrefs（stand-in for Unity: Resources, PlayerPrefs）
 // 视图文件 <path>.prefab：每行 "<节点路径>: <组件>, <组件>"，'.' 为根；路径前加 '!' 表示该节点初始不活动。
+// 组件写作 Toggle(isOn) 表示开关初始为开（作为数据载入，不发出事件，如 Unity 载入预制体）。
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,12 +70,15 @@ namespace UnityEngine
                 var node = nodePath == "." || nodePath.Length == 0 ? root.transform : root.transform.Find(nodePath);
                 if (inactive) node.gameObject.m_Active = false;
                 if (colon < 0) continue;
-                foreach (var name in line.Substring(colon + 1).Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
+                foreach (var token in line.Substring(colon + 1).Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
                 {
+                    bool on = token.EndsWith("(isOn)");
+                    var name = on ? token.Substring(0, token.Length - "(isOn)".Length) : token;
                     var type = FindType(name) ?? throw new InvalidOperationException($"{file}: 找不到组件类型 {name}");
                     if (node.gameObject.components.All(c => c.GetType() != type)
                         && node.gameObject.AddComponent(type) is Tilemaps.Tilemap map && FindFile(path + "/" + nodePath, typeof(TextAsset)) is string tiles)
                         map.Paint(File.ReadAllText(tiles));
+                    if (on) ((UI.Toggle)node.gameObject.GetComponent(type)).m_IsOn = true;
                 }
             }
             return root;

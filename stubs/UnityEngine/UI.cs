@@ -66,7 +66,7 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
-        private bool m_IsOn;
+        internal bool m_IsOn;
         public bool isOn
         {
             get => m_IsOn;

@@ -197,14 +197,14 @@ show stateUI", a => a["Login"]["response"]["Info"]["MonthCardUser"] = true);
         Assert.DoesNotContain("[show Canvas/UI/ROOT(Clone)/stateUI]", client);
     }
 
-    // J9：底栏是一组页签：再点开着的角色页不关；点地图页关掉角色页，点玩法页关掉地图页（玩法页打开时再取副本数据）
+    // J9：底栏是一组页签，战斗页签开着进入：点角色页关掉战斗页，再点开着的角色页不关；点地图页关掉角色页，点玩法页关掉地图页（玩法页打开时再取副本数据）
     [Fact]
     public void BottomTogglesOpenAndCloseTheMainPages()
     {
         var (client, server) = Play.Run(Account, Entered + Reward + @"click stateUI/bottomUI/roleBtn
 wait 0.3
 click stateUI/bottomUI/roleBtn
-show uiGroup/rolePage
+show uiGroup
 click stateUI/bottomUI/mapBtn
 wait 0.3
 show uiGroup
@@ -213,6 +213,7 @@ wait 0.3
 show uiGroup");
         var shown = client.Split("[show ");
         Assert.Contains("package/Content/child0/itemSlot(Clone)/name: 小血瓶", shown[1]);
+        Assert.DoesNotContain("battlePage", shown[1]);   // 战斗页签开着进入，点角色就关掉战斗页
         Assert.DoesNotContain("rolePage", shown[2]);
         Assert.Contains("mapPage(Clone)/mapPage/outSide/view/Content/child0/Name: 新手村", shown[2]);
         Assert.DoesNotContain("mapPage", shown[3]);

@@ -98,9 +98,10 @@ public class BattleJobsTests
     [Fact]
     public void J14_PkAutoTargetModeAndBossOwnership()
     {
-        // 世界 BOSS 地图：BOSS 归自己时提示；红名模式 5 秒内自动选中红名的恶人；之后的通知清了归属，强制归属找不到目标
+        // 世界 BOSS 地图：BOSS 归自己时提示；红名模式 5 秒内自动选中红名的恶人（跳过排在前面的白名路人）；之后的通知清了归属，强制归属找不到目标
         var (client, server) = Play.Run("answers-battle.json", In + "click stateUI/bottomUI/mapBtn\nwait 0.3\n" + Travel(4, 0)
-            + $"show {Battle}huanggong\nclick {Battle}huanggong\n{Fly}click {Battle}btnList/btn2\n{Fly}wait 5.3\nshow Canvas\nclick {Battle}huanggong\nwait 0.2\nshow tipPage\n" + Yes + Fly);
+            + $"show {Battle}huanggong\nclick {Battle}huanggong\n{Fly}click {Battle}btnList/btn2\n{Fly}wait 5.3\nshow Canvas\nclick {Battle}huanggong\nwait 0.2\nshow tipPage\n" + Yes + Fly,
+            a => a["GameInstanceEnterMap"]["notify"][0]["body"]["RoleList"].AsArray().Insert(1, Spawn(30002, 3, "路人", 8)));
         Assert.Contains("huanggong/Text: 攻击归属", Shown(client, 1));
         Assert.Contains("是否强制BOSS归属？", Shown(client, 5));
         foreach (var msg in new[] { "BOSS已归属你了", "开始自动选择红名玩家作为攻击目标", "已自动攻击恶人", "目标不存在" })

@@ -20,9 +20,15 @@ public class HubJobsTests
         var (client, server) = Play.Run(Hub, Play.Enter + Open + Sys + "Mail\nwait 0.3\n"
             + $"click {box}MailBox/Viewport/Content/#0\nwait 0.3\nshow {box}MailPage\n"
             + $"click {box}MailPage/GetAppend\nwait 0.3\nclick {box}MailPage/Close\n"
+            + $"click {box}MailBox/Viewport/Content/#2\nwait 0.3\nshow {box}MailPage\nclick {box}MailPage/Close\n"
             + $"click {box}GetAll\nwait 0.3\nclick {box}DeleteReaded\nwait 0.3\nshow {box}MailBox\n"
-            + $"click {box}GetAll\nwait 0.1\nshow Canvas\nclick {box}DeleteReaded\nwait 0.1\nshow Canvas");
-        Assert.Contains("MailPage/Mail/Text/AppendList/Viewport/Content/itemSlot(Clone)/name: 元宝", client);
+            + $"click {box}GetAll\nwait 0.1\nshow Canvas\nclick {box}DeleteReaded\nwait 0.1\nshow Canvas",
+            a => a["MailList"]["response"]["MailList"][0]["ItemList"].AsArray().Add(new JsonObject { ["ItemId"] = 31, ["Count"] = 3 }));
+        Assert.Contains("MailPage/Mail/Text/AppendList/Viewport/Content/#0/name: 元宝", client);
+        Assert.Contains("AppendList/Viewport/Content/#1/name: 小血瓶", client);
+        var m3 = client.Split("[show ")[2];                    // 再打开只有一个附件的 m3
+        Assert.Contains("AppendList/Viewport/Content/#0/name: 金币", m3);
+        Assert.DoesNotContain("小血瓶", m3);
         Assert.Contains("[logic] ReadMail {\"MailId\":\"m1\"}", server);
         Assert.Contains("[logic] TakeRewardMail {\"MailUidList\":[\"m1\"]}", server);
         Assert.Contains("[logic] TakeRewardMail {\"MailUidList\":[\"m3\"]}", server);
@@ -36,19 +42,24 @@ public class HubJobsTests
     public void SettingsAreStoredAndThePotionSlotFilledFromTheBag()
     {
         var data = Directory.CreateTempSubdirectory("hubdata").FullName;
+        File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), "{\"DrugSetting0\":\"32\"}");   // 上次设的第 1 格：小魔瓶
         var opt = Page + "Option/";
         var (client, _) = Play.Run(Hub, Play.Enter + Open + Sys + "Option\nwait 0.3\n"
             + $"slide {opt}closeSound/sound 0.25\nslide {opt}DrugSetting/SmallMp/Bar 0.5\n"
             + $"click {opt}closeDrop/switch/on\nclick {opt}qualitySetting/switch/high\n"
-            + $"click {opt}DrugSetting/Layout/#0\nwait 0.2\nclick {opt}DrugLayout/List/Viewport/Content/#1\nwait 0.2\nshow {opt}DrugSetting\nshow uiGroup/battlePage/instanceBattlePage/drugList", data: data);
-        Assert.Contains("DrugSetting/Layout/child0/itemSlot(Clone)/name: 小血瓶", client);
+            + $"click {opt}DrugSetting/Layout/#1\nwait 0.2\nclick {opt}DrugLayout/List/Viewport/Content/#1\nwait 0.2\nshow {opt}DrugSetting\n"
+            + "click stateUI/bottomUI/battleBtn\nshow uiGroup/battlePage/instanceBattlePage/drugList", data: data);
+        Assert.Contains("DrugSetting/Layout/slot0/itemSlot(Clone)/name: 小魔瓶", client);
+        Assert.Contains("DrugSetting/Layout/slot1/itemSlot(Clone)/name: 小血瓶", client);
+        Assert.DoesNotContain("slot2", client);   // 没设的格子空着
+        Assert.DoesNotContain("slot3", client);
         Assert.Contains("DrugSetting/SmallMp/Bar/Text: 50.0", client);
-        Assert.Contains("drugList/Viewport/Content/itemSlot(Clone)/name: 小血瓶", client);
+        Assert.Contains("drugList/Viewport/Content/#1/name: 小血瓶", client);
         var prefs = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "PlayerPrefs.json")));
         Assert.Equal("0.25", (string)prefs["gameVolume"]);
         Assert.Equal("False", (string)prefs["物品掉落"]);
         Assert.Equal("True", (string)prefs["qualitySet"]);
-        Assert.Equal("31", (string)prefs["DrugSetting0"]);
+        Assert.Equal("31", (string)prefs["DrugSetting1"]);
         Assert.Equal("0.5", (string)prefs["mpBarValStore"]);
     }
 

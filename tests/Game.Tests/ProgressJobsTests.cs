@@ -58,13 +58,14 @@ public class ProgressJobsTests
     {
         var page = C + "taskPage/";
         var (client, server) = Run($"click uiGroup/GamePlay/pageBg/btnGroup/#4\nwait 2\nshow {page}list\nclick {page}list/port/content/taskCell/btn\nwait 1.5\nshow Canvas\n" +
-            $"click {page}taskBtnGroup/weekly\nshow {page}list/port/content/taskCell\nshow {page}Text");
+            $"click {page}taskBtnGroup/weekly\nshow {page}list\nshow {page}Text");
         Assert.DoesNotContain("杀几只小怪", client);                          // 已领
         Assert.Contains("taskInfo: 日常任务:\t怪物多了起来很好（2000只）", client);
         Assert.Contains("progress: <color=red>完成度:30/60</color>", client);
         Assert.Contains("[logic] TakeDailyTaskReward {\"CnfId\":2,\"TypeOfTask\":1}\n[logic] DailyTaskList", server);
         Assert.Contains(": 领取成功", client);
         Assert.Contains("taskInfo: 周常任务:\t击杀怪物1万只", client);
+        Assert.DoesNotContain("日常任务", client.Split("[show ")[3]);   // 周常页只列周常
         Assert.Contains("progress: <color=red>完成度:500/1万</color>", client);
         Assert.Contains("Text: 结束剩余时长:", client);
     }
@@ -93,21 +94,24 @@ public class ProgressJobsTests
         var g = C + "guild/guildMemberPage/";
         var (client, server) = Run($"click uiGroup/GamePlay/pageBg/btnGroup/#6\nwait 2\nshow {list}list\n" +
             $"click {list}list/view/Content/#1\nclick tipPage/window/yesBtn\nclick {list}tips/btn\nshow Canvas\n" +
-            $"type {list}tips/input 新行会\nclick {list}tips/btn\nclick tipPage/window/yesBtn\nwait 1.5\nshow {g}\n" +
-            $"click {g}requestList/view/Content/request/confirm\nclick {g}memberList/view/Content/member\nshow Canvas\n" +
+            $"type {list}tips/input 新行会\nclick {list}tips/btn\nclick tipPage/window/yesBtn\nwait 1.5\nshow {C}guild/guildMemberPage\n" +
+            $"click {g}btnGroup/reqBtn\nclick {g}requestList/view/Content/request/confirm\nclick {g}btnGroup/memBtn\nclick {g}memberList/view/Content/member\nshow Canvas\n" +
             $"click {g}memberList/view/Content/#1\nclick {g}memberOption/option/officer\nwait 1\n" +
             $"click {g}memberList/view/Content/#1\nclick {g}memberOption/option/del\nwait 1\n" +
             $"click {g}memberList/view/Content/#1\nclick {g}memberOption/option/giveMaster\nclick tipPage/window/yesBtn\nwait 1\n" +
-            $"click {g}mainPage/setLevel\ntype tipPage/window/input 91\nclick tipPage/window/yesBtn\nshow Canvas\ntype tipPage/window/input 30\nclick tipPage/window/yesBtn\n" +
+            $"click {g}btnGroup/mainBtn\nclick {g}mainPage/setLevel\ntype tipPage/window/input 91\nclick tipPage/window/yesBtn\nshow Canvas\ntype tipPage/window/input 30\nclick tipPage/window/yesBtn\n" +
             $"click {g}mainPage/alertBtn\ntype {g}mainPage/alertPage/input 明晚攻沙\nclick {g}mainPage/alertPage/alertBtn\nclick {g}mainPage/sign\n" +
             $"click {g}mainPage/exitBtn\nclick tipPage/window/yesBtn\nwait 1.5\nshow {list}list");
         Assert.Contains("child0/num: <color=red>50/50</color>", client);   // 人数多的在前，满员标红
         Assert.Contains("[logic] GuildRequest {\"GuildName\":\"龙门\"}", server);
         Assert.Contains(": 行会名字不规范", client);
         Assert.Contains("[logic] GuildCreateGuild {\"GuildName\":\"新行会\"}\n[logic] GuildPage", server);
+        var page = client.Split("[show ")[3];                       // 建会后：只有主页页签开着
+        Assert.Contains("mainPage/textBg/Text: 行会老大:试炼者", page);
+        Assert.DoesNotContain("memberList", page);
+        Assert.DoesNotContain("requestList", page);
         Assert.Contains("member/title: <color=red>会长</color>", client);
         Assert.Contains("state: 离线:1小时0分", client);
-        Assert.Contains("mainPage/textBg/Text: 行会老大:试炼者", client);
         Assert.Contains("[logic] GuildRequestOption {\"UserId\":[10003],\"Reject\":false}", server);
         Assert.Contains(": 不允许操作自己", client);
         Assert.Contains("[logic] GuildSetOfficer {\"PersonUid\":10002,\"Tp\":\"Officer\"}\n[logic] GuildPage", server);
@@ -128,14 +132,17 @@ public class ProgressJobsTests
         var (client, server) = Run($"click uiGroup/GamePlay/pageBg/btnGroup/#7\nwait 2\nclick {c}bg/CombineContent/CombineBtn\nshow Canvas\n" +
             $"click {c}bg/CombineContent/Slot1\nclick {l}#1\nclick {c}bg/CombineContent/Slot2\nclick {l}#1\nclick {c}bg/CombineContent/Slot3\nclick {l}#0\n" +
             $"show {c}bg/CombineContent/NeedGold\nclick {c}bg/CombineContent/CombineBtn\nshow Canvas\nclick {c}bg/CombineContent/Slot3\nclick {l}#0\nshow {c}bg/CombineContent/NeedGold\n" +
-            $"click {c}bg/CombineContent/CombineBtn\nwait 1.5\nshow {c}bg");
+            $"click {c}bg/CombineContent/CombineBtn\nwait 1.5\nshow {c}bg\nclick {c}bg/CombineContent/Slot1\nshow {c}CombineEquipList");
         Assert.Contains(": 请放入装备后再合成", client);
         Assert.Contains("NeedGold/Text: ????", client);
         Assert.Contains(": 装备放入不合规", client);
         Assert.Contains("NeedGold/Text: 1000", client);
         Assert.Contains("[logic] EquipCombine {\"CombineData\":{\"ItemUidMap\":{\"301\":true,\"302\":true,\"303\":true}}}", server);
         Assert.Contains("NeedGold/Text: 0", client);
-        Assert.DoesNotContain("itemSlot/name", client.Split("[show ").Last());   // 合成后槽位清空
+        var shows = client.Split("[show ");
+        Assert.DoesNotContain("itemSlot/name", shows[^2]);   // 合成后槽位清空
+        Assert.DoesNotContain("赤月装备1", shows[^1]);        // 用掉的三件不再列出
+        Assert.Contains("Content/#1/name: 雷霆装备1", shows[^1]);
     }
 
     [Fact]

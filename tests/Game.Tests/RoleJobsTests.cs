@@ -52,7 +52,8 @@ show {Page}roleWearing", a =>
     [Fact]
     public void J24_AttributesShowNameLevelAndBattlePower()
     {
-        var (client, _) = Play.Run("answers-role.json", Role + $"click {Page}titleBtnGroup/attributeBtn\nwait 0.5\nshow {Page}statePage");
+        var (client, _) = Play.Run("answers-role.json", Role + $"click {Page}titleBtnGroup/attributeBtn\nwait 0.5\nshow uiGroup/rolePage/page");
+        Assert.DoesNotContain("package/Content", client);   // 属性页签关掉背包
         Assert.Contains("NameBg/Name: 战士", client);
         Assert.Contains("NameBg/Level: 等级:40", client);
         Assert.Contains("NameBg/BattleCnt: 战斗力:1950", client);
@@ -233,16 +234,21 @@ wait 0.5
 show tipPage
 click tipPage/window/yesBtn
 wait 0.8
-click {skill}btnGroup/#1
+click {skill}btnGroup/#0
 wait 0.5
-show Canvas");
-        Assert.Contains("[logic] SetSkillOnPos {\"Index\":0,\"SkillId\":0,", server);
-        Assert.Single(server.Split('\n'), l => l.Contains("SetSkillOnPos {\"Index\":1,\"SkillId\":2,\"Tp\":\"One\"}"));
+show Canvas", a =>
+        {
+            Info(a)["PosIndexNumber"] = 1;   // 在第 2 套上
+            Info(a)["OnPosSkill"][0]["PosIndexNumber"] = 1;
+        });
+        Assert.Contains("[logic] SetSkillOnPos {\"Index\":0,\"SkillId\":0,\"Tp\":\"Two\"}", server);
+        Assert.Single(server.Split('\n'), l => l.Contains("SetSkillOnPos {\"Index\":1,\"SkillId\":2,\"Tp\":\"Two\"}"));
         Assert.Contains("msg: 升级火球术至大火球需要下列道具", Shown(client, 1));
+        Assert.Contains("name: 技能书5", Shown(client, 1));
         Assert.Contains("[logic] LevelUpSkill {\"SkillId\":2}", server);
         Assert.Contains(": 升级成功", Shown(client, 2));
         Assert.Contains("skillSlot/info/damageInfo: <color=green>大火球</color> 耗蓝 20 点", Shown(client, 2));
         Assert.Contains("技能伤害44-88", Shown(client, 2));
-        Assert.Contains("[logic] SwitchSkillPosIndex {\"TpIndex\":\"Two\"}", server);
+        Assert.Contains("[logic] SwitchSkillPosIndex {\"TpIndex\":\"One\"}", server);
     }
 }

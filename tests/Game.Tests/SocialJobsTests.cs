@@ -1,3 +1,5 @@
+using System.IO;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -15,6 +17,9 @@ public class SocialJobsTests
     [Fact]
     public void ChatShowsMaskedHistorySendsBlocksAndOpensGuild()
     {
+        // 上次屏蔽了刷屏丙（存在 PlayerCache 里）：他的历史一开始就不显示
+        var data = Directory.CreateTempSubdirectory("socialdata").FullName;
+        File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), "{\"屏蔽玩家\":\"刷屏丙\"}");
         var (client, server) = Play.Run("answers-social.json", In + @"click uiGroup/battlePage/chatBtn
 wait 0.3
 show chat
@@ -32,7 +37,10 @@ click chat/send
 click chat/chatKind/guildBtn
 wait 0.3
 show chat
-show Canvas");
+show Canvas", a => a["AssignToServer"]["response"]["HistoryChat"].AsArray().Add(new JsonObject
+        {
+            ["Kind"] = 1, ["Msg"] = "刷屏", ["Time"] = 1765000090, ["SelfName"] = "刷屏丙", ["ServerName"] = "本地服", ["Level"] = 9,
+        }), data);
         Assert.Contains("[chat] AssignToServer {\"UserId\":\"10001\"}", server);
         Assert.Contains("[chat] Chat {\"Kind\":1,\"Msg\":\"大家好\",\"Level\":35}", server);
         Assert.Single(Regex.Matches(server, @"\[chat\] Chat "));
@@ -40,6 +48,7 @@ show Canvas");
         var shows = Shows(client);
         Assert.Contains("<color=yellow>路人甲 Lv.20</color>: 收装备QQ\n", shows[1]);
         Assert.Contains("<color=yellow>骗子乙 Lv.16</color>: *\n", shows[1]);
+        Assert.DoesNotContain("刷屏丙", shows[1]);
         Assert.Contains("<color=yellow>侠客 Lv.35</color>: 大家好", shows[2]);
         Assert.DoesNotContain("路人甲", shows[2]);
         Assert.DoesNotContain("骗子乙", shows[2]);

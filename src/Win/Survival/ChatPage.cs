@@ -150,11 +150,11 @@ public class ChatPage : MonoBehaviour
             }
         });
 
+        this.banChatList = this.banChatList;
         Show (chat.hisChat_world);
 
         var banList = Utils.Find<InputField> (this.transform, "input_ban");
         banList.text = this.banChatList;
-        this.banChatList = this.banChatList;
         banList.onEndEdit.AddListener (val => 
         {
             this.banChatList = val;

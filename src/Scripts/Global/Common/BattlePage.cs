@@ -90,8 +90,8 @@ public class BattlePage : MonoBehaviour
                             battle.lastSelectRole = role;
                             ExtentOfTips.Fly("已自动攻击"+ roleBean.RoleName);
                         });
+                        return;
                     }
-                    return;
                 }
                 if(atkType == 3)
                 {

@@ -187,6 +187,7 @@ public class SkillPage : MonoBehaviour
                     {
                         req.Index = skillIndex;
                         req.SkillId = 0;
+                        req.Tp = ServerData.GetRoleData().PosIndexNumber;
                     }, (res) =>
                     {
                         posDic.Remove(skillIndex);

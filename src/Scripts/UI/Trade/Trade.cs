@@ -119,7 +119,6 @@ public class Trade : MonoBehaviour
     IEnumerator LoadAllSellingList()
     {
         var close = false;
-        itemContent.CloseAllChild();
         var index = 0;
         foreach (var bean in shopList.List)
         {
@@ -187,7 +186,6 @@ public class Trade : MonoBehaviour
         net.SendAndListen<LogicSer.ReqShowSelfSellItem, LogicSer.ResShowSelfSellItem>(LogicSer.MsgId.ShowSelfSellItem, (req) => { }, (res) =>
           {
               var close = false;
-              itemContent.CloseAllChild();
               var index = 0;
               foreach (var bean in res.List)
               {
@@ -252,7 +250,6 @@ public class Trade : MonoBehaviour
         net.SendAndListen<LogicSer.ReqShopShowSelfHistory, LogicSer.ResShopShowSelfHistory>(LogicSer.MsgId.ShopShowSelfHistory, (res) =>
         {
             var close = false;
-            itemContent.CloseAllChild();
             var index = 0;
             foreach (var bean in res.List)
             {
@@ -294,7 +291,6 @@ public class Trade : MonoBehaviour
     void LoadMyPackage()
     {
         var close = false;
-        itemContent.CloseAllChild();
         var index = 0;
         var package = ServerData.GetRoleData().Package;
         foreach (var item in package.Items)
