@@ -135,17 +135,12 @@ public class BattleJobsTests
     [Fact]
     public void J16_SneakAttackNeedsTheLeaderAndTwentyMembers()
     {
-        // 栈道里只有自己一个行会成员；从药栏喝药时又来了 19 个；重开页面才重新数人
+        // 栈道里只有自己一个行会成员；从药栏喝药时又来了 19 个（应答文件里 BattleQuickDrug 之后的通知）；重开页面才重新数人
         var (client, server) = Play.Run("answers-battle.json", In + "click stateUI/bottomUI/mapBtn\nwait 0.3\n" + Travel(1, 13)
             + $"show {Battle}huanggong\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\n{Fly}" + Leader
             + $"click {Battle}touxi/confirmBtn\n{Fly}click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.3\n"
             + $"click {Battle}touxi/closeBtn\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\nwait 0.2\n"
-            + Yes + $"show {Battle}touxi",
-            a => Notify(a, "BattleQuickDrug").Add(new JsonObject
-            {
-                ["id"] = "BattleDataNotify",
-                ["body"] = new JsonObject { ["RoleList"] = new JsonArray(Enumerable.Range(1, 19).Select(i => (JsonNode)Spawn(40000 + i, i % 12, "会员" + i, 7)).ToArray()) },
-            }), data: Prefs("{\"DrugSetting0\":\"31\"}"));
+            + Yes + $"show {Battle}touxi", data: Prefs("{\"DrugSetting0\":\"31\"}"));
         Assert.Contains("huanggong/Text: 暗道偷袭", Shown(client, 1));
         Assert.Contains("peopleCnt: 栈道本行会人员数量1人", Shown(client, 2));
         Assert.Contains("不是会长没有操作权限", Shown(client, 3));
