@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -25,12 +24,6 @@ public class BattleJobsTests
     // 第 n 次 show 的输出
     static string Shown(string client, int n) => client.Split("[show ")[n];
     static string[] Sent(string server, string msg) => server.Split('\n').Where(l => l.StartsWith("[logic] " + msg + " ")).Select(l => l.Trim()).ToArray();
-    static string Prefs(string json)
-    {
-        var dir = Directory.CreateTempSubdirectory("prefs").FullName;
-        File.WriteAllText(Path.Combine(dir, "PlayerPrefs.json"), json);
-        return dir;
-    }
     static JsonArray Notify(JsonObject a, string msg) => (JsonArray)(a[msg]["notify"] ??= new JsonArray());
     static JsonObject Spawn(long uid, int x, string name, int guild) => new JsonObject
     {
@@ -46,7 +39,7 @@ public class BattleJobsTests
         var (client, server) = Play.Run("answers-battle.json", In + $"show stateUI\nshow {Battle}textLayOut\nshow WorldSpaceCanvas\nclick stateUI/bottomUI/mapBtn\nwait 0.3\n"
             + Travel(2, 0) + "wait 0.5\nshow Canvas",
             a => Notify(a, "GameInstanceEnterMap").Add(JsonNode.Parse("{\"id\":\"BattleDataNotify\",\"body\":{\"DeadRoles\":[{\"RoleUid\":10001,\"Belong\":30001}]}}")),
-            Prefs("{\"10001auto_sellDrug\":\"True\"}"));
+            Play.Prefs("{\"10001auto_sellDrug\":\"True\"}"));
         var start = Shown(client, 1);
         Assert.Contains("topUI/name/val: 战士  Lv.46", start);
         Assert.Contains("expBar/exp: 30 / 211600", start);
@@ -89,7 +82,7 @@ public class BattleJobsTests
     {
         // 药栏第一格放小血瓶（31）；血量阈值 0.9、蓝量阈值 0.1。启动 10 秒后选鹿 → 鹿打掉 40 血（60%）→ 自动喝血瓶（按物品 uid）→ 回满；再从药栏喝（按配置 id）
         var (client, server) = Play.Run("answers-battle.json", In + $"wait 5\nshow {Battle}drugList\nclick WorldSpaceCanvas/#4\nwait 1\n"
-            + $"click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.5\nshow WorldSpaceCanvas", data: Prefs("{\"DrugSetting0\":\"31\",\"hpBarValStore\":\"0.9\",\"mpBarValStore\":\"0.1\"}"));
+            + $"click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.5\nshow WorldSpaceCanvas", data: Play.Prefs("{\"DrugSetting0\":\"31\",\"hpBarValStore\":\"0.9\",\"mpBarValStore\":\"0.1\"}"));
         Assert.Contains("drugList/Viewport/Content/itemSlot(Clone)/name: 小血瓶", client);
         Assert.Equal(new[] { "[logic] BattleQuickDrug {\"ItemUid\":3101}", "[logic] BattleQuickDrug {\"ItemUid\":31}" }, Sent(server, "BattleQuickDrug"));
         Assert.Contains("#3/hp/Text: 100/100", Shown(client, 2));
@@ -140,7 +133,7 @@ public class BattleJobsTests
             + $"show {Battle}huanggong\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\n{Fly}" + Leader
             + $"click {Battle}touxi/confirmBtn\n{Fly}click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.3\n"
             + $"click {Battle}touxi/closeBtn\nclick {Battle}huanggong\nwait 0.2\nshow {Battle}touxi\nclick {Battle}touxi/confirmBtn\nwait 0.2\n"
-            + Yes + $"show {Battle}touxi", data: Prefs("{\"DrugSetting0\":\"31\"}"));
+            + Yes + $"show {Battle}touxi", data: Play.Prefs("{\"DrugSetting0\":\"31\"}"));
         Assert.Contains("huanggong/Text: 暗道偷袭", Shown(client, 1));
         Assert.Contains("peopleCnt: 栈道本行会人员数量1人", Shown(client, 2));
         Assert.Contains("不是会长没有操作权限", Shown(client, 3));

@@ -41,8 +41,7 @@ public class HubJobsTests
     [Fact]
     public void SettingsAreStoredAndThePotionSlotFilledFromTheBag()
     {
-        var data = Directory.CreateTempSubdirectory("hubdata").FullName;
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), "{\"DrugSetting0\":\"32\"}");   // 上次设的第 1 格：小魔瓶
+        var data = Play.Prefs("{\"DrugSetting0\":\"32\"}");   // 上次设的第 1 格：小魔瓶
         var opt = Page + "Option/";
         var (client, _) = Play.Run(Hub, Play.Enter + Open + Sys + "Option\nwait 0.3\n"
             + $"slide {opt}closeSound/sound 0.25\nslide {opt}DrugSetting/SmallMp/Bar 0.5\n"

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -18,8 +17,6 @@ public class SocialJobsTests
     public void ChatShowsMaskedHistorySendsBlocksAndOpensGuild()
     {
         // 上次屏蔽了刷屏丙（存在 PlayerCache 里）：他的历史一开始就不显示
-        var data = Directory.CreateTempSubdirectory("socialdata").FullName;
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), "{\"屏蔽玩家\":\"刷屏丙\"}");
         var (client, server) = Play.Run("answers-social.json", In + @"click uiGroup/battlePage/chatBtn
 wait 0.3
 show chat
@@ -40,7 +37,7 @@ show chat
 show Canvas", a => a["AssignToServer"]["response"]["HistoryChat"].AsArray().Add(new JsonObject
         {
             ["Kind"] = 1, ["Msg"] = "刷屏", ["Time"] = 1765000090, ["SelfName"] = "刷屏丙", ["ServerName"] = "本地服", ["Level"] = 9,
-        }), data);
+        }), Play.Prefs("{\"屏蔽玩家\":\"刷屏丙\"}"));
         Assert.Contains("[chat] AssignToServer {\"UserId\":\"10001\"}", server);
         Assert.Contains("[chat] Chat {\"Kind\":1,\"Msg\":\"大家好\",\"Level\":35}", server);
         Assert.Single(Regex.Matches(server, @"\[chat\] Chat "));
