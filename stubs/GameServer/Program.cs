@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -63,17 +64,22 @@ static class GameServer
                 lock (printLock) Console.WriteLine($"[{server}] {name} {(req == null ? "" : JsonSerializer.Serialize(req, reqType, json))}");
                 var entry = answers[name] as JsonObject;
                 var resType = game.GetType(ns + ".Res" + name);
+                //请求带来的物品与属性变化先于回答推送（背包等界面在回答里按 ServerData 刷新）；其余通知在回答之后（进入地图的回答会清空地图）
+                var notify = ((entry?["notify"] as JsonArray) ?? new JsonArray()).ToLookup(n => (string)n["id"] is "ItemChangeNotify" or "AttributeNotify");
+                foreach (var n in notify[true]) Push(s, msgIdType, ns, n);
                 if (resType != null) Send(s, id, Build(resType, entry?["response"]));
-                foreach (var n in (entry?["notify"] as JsonArray) ?? new JsonArray())
-                {
-                    string nName = (string)n["id"];
-                    Send(s, (int)Enum.Parse(msgIdType, nName), Build(game.GetType(ns + "." + nName) ?? game.GetType(ns + ".Res" + nName), n["body"]));
-                }
+                foreach (var n in notify[false]) Push(s, msgIdType, ns, n);
             }
         }
         catch (Exception e) when (e is IOException || e is EndOfStreamException || e is SocketException) { }
         catch (Exception e) { lock (printLock) Console.WriteLine($"[{server}] error: {e}"); }
         client.Close();
+    }
+
+    static void Push(NetworkStream s, Type msgIdType, string ns, JsonNode n)
+    {
+        string nName = (string)n["id"];
+        Send(s, (int)Enum.Parse(msgIdType, nName), Build(game.GetType(ns + "." + nName) ?? game.GetType(ns + ".Res" + nName), n["body"]));
     }
 
     static int ReadInt(byte[] b, int o) => (b[o] << 24) | (b[o + 1] << 16) | (b[o + 2] << 8) | b[o + 3];

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -138,6 +139,10 @@ show Canvas");
         Assert.Single(server.Split('\n'), l => l.Contains("EquipCombineAll"));
         Assert.Contains("本提示此次登录只显示一次", Shown(client, 1));
         Assert.Contains(": 没有可以合成的装备了", Shown(client, 2));
+        // 服务器先推送物品变化再回答，回答里刷新的背包已是雷霆装备1 和剩下的一件赤月装备1
+        var bag = Shown(client, 2).Split('\n').Where(l => l.Contains("package/Content/")).ToArray();
+        Assert.Contains(bag, l => l.EndsWith("name: 雷霆装备1"));
+        Assert.Single(bag, l => l.EndsWith("name: 赤月装备1"));
     }
 
     [Fact]
