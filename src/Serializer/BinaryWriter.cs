@@ -2875,7 +2875,7 @@ namespace Serializer
         }
         void writeEnum<T>(T value) where T : Enum
         {
-            PutUint32(Convert.ToUInt32(value));
+            PutUint32((uint)Convert.ToInt64(value));
         }
         internal void writeStruct<T>(T value) where T : ISerializable
         {

@@ -34,6 +34,9 @@ public class ProtocolTests
         Assert.Null(back.GuildName);
         Assert.Null(back.RoleAttribute);
         Assert.Empty(back.Equip);
+        Item minus = null;
+        Proto.Unmarshal(Proto.Marshal(new Item { ItemType = (EquipType)(-1) }), ref minus);
+        Assert.Equal((EquipType)(-1), minus.ItemType);
 
         var notify = new BattleDataNotify { RoleMoving = { [9] = new Position { X = -1, Y = 2 }, [10] = null } };
         var clone = Proto.CloneObject(notify);
