@@ -40,7 +40,7 @@ public class SceneLoader : MonoBehaviour {
     public static IEnumerator LoadAsyncScene(string sceneName, Action action = null) {
         curLoadSceneName = sceneName;
         curAction = action;
-        SceneManager.sceneLoaded += loadedLevelEve;
+        SceneManager.sceneLoaded += loadedNameEve;
         yield return new WaitForEndOfFrame();
         async = SceneManager.LoadSceneAsync(sceneName, LoadSceneMode.Single);
         yield return async;
@@ -77,6 +77,9 @@ public class SceneLoader : MonoBehaviour {
                 StartCoroutine(WaitTask(0.1f));
                 invoke = false;
             }
+        } else if (invoke) {
+            invoke = false;
+            StartCoroutine(WaitTask(0.1f));
         }
     }
 
@@ -85,5 +88,6 @@ public class SceneLoader : MonoBehaviour {
         curAction?.Invoke();
         curAction = null;
         SceneManager.sceneLoaded -= loadedNameEve;
+        SceneManager.sceneLoaded -= loadedLevelEve;
     }
 }
