@@ -5,18 +5,25 @@ using UnityEngine;
 
 public class Socket_Udp : MonoBehaviour
 {
+    UdpClient udpReceivedClient;
+
     // Start is called before the first frame update
     void Start()
     {
-        UdpClient udpReceivedClient = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.1"), 9560));
+        udpReceivedClient = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.1"), 9560));
 
-        IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
-        udpReceivedClient.Receive(ref remote);
+        // 异步接收，不阻塞主线程
+        udpReceivedClient.ReceiveAsync();
     }
 
     // Update is called once per frame
     void Update()
     {
         
+    }
+
+    void OnDestroy()
+    {
+        udpReceivedClient?.Close();
     }
 }
