@@ -1,9 +1,10 @@
+using System.Linq;
 public static class Log
 {
     private static bool show = true;
     public static void Error(this object val,params object[] error){
         if (error.Length > 0)
-            Errors(val,error);
+            Errors(new[] { val }.Concat(error).ToArray());
         else
             Errors(val);
     }
@@ -21,7 +22,7 @@ public static class Log
     public static void Debug(this object val, params object[] error)
     {
         if (error.Length>0)
-            Debugs(val, error);
+            Debugs(new[] { val }.Concat(error).ToArray());
         else
             Debugs(val);
     }
@@ -38,7 +39,7 @@ public static class Log
     public static void Warning(this object val, params object[] error)
     {
         if (error.Length > 0)
-            Warnings(val, error);
+            Warnings(new[] { val }.Concat(error).ToArray());
         else
             Warnings(val);
     }
