@@ -68,7 +68,7 @@ namespace Serializer
         public string ReadString()
         {
             var length = (int)ReadLength();
-            var value = Encoding.Default.GetString(mBuffer, mPosition, length);
+            var value = Encoding.UTF8.GetString(mBuffer, mPosition, length);
             mPosition += length;
             return value;
         }

@@ -2854,7 +2854,7 @@ namespace Serializer
                 writeLength(0);
                 return;
             }
-            var buffer = Encoding.Default.GetBytes(value);
+            var buffer = Encoding.UTF8.GetBytes(value);
             writeLength((uint)buffer.Length);
             foreach (var item in buffer)
             {
