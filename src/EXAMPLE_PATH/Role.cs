@@ -205,10 +205,7 @@ namespace Game
                 }
                 else
                 {
-                    if (role.BattleKind == null)
-                    {
-                        SetRoleName("未知怪物");
-                    }
+                    SetRoleName("未知怪物");
                 }
             }
             FlashRoleKind(role.BattleKind);
@@ -458,6 +455,7 @@ namespace Game
                                     {
                                         ResourcesLoader.GetSound("喝药", (clip) => { PlaySound(clip); });
                                     });
+                                break;
                             }
                         }
                     }
@@ -473,7 +471,7 @@ namespace Game
             selfRoleImage.DOBlendableColor(DmgColor, 0.1f).OnComplete(()=> { selfRoleImage.color = lastColor; });
             if (roleNetBean == null || (roleNetBean != null && roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeMonster))
             {
-                PlanTable.Monster config = extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
+                PlanTable.Monster config = roleNetBean == null ? null : extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
                 if (config != null)
                 {
                     ResourcesLoader.GetSound("mon/" + config.DcSound, (clip) =>
@@ -510,6 +508,7 @@ namespace Game
                                 {
                                     ResourcesLoader.GetSound("喝药", (clip) => { PlaySound(clip); });
                                 }); 
+                                break;
                             }
                         }
                     }
@@ -609,7 +608,7 @@ namespace Game
                 //普通攻击
                 if (roleNetBean == null || (roleNetBean != null && roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeMonster))
                 {
-                    PlanTable.Monster config = extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
+                    PlanTable.Monster config = roleNetBean == null ? null : extendOfConfig.GetConfigById<PlanTable.Monster>(roleNetBean.BattleKind.MonId);
                     if (config == null)
                     {
                         ResourcesLoader.GetSound("skill/12011", (clip) => { PlaySound(clip); });

@@ -80,11 +80,18 @@ public class BattleJobsTests
     [Fact]
     public void J13_PotionFromTheBarAndAutomaticHpPotionAtTheHpThreshold()
     {
-        // 药栏第一格放小血瓶（31）；血量阈值 0.9、蓝量阈值 0.1。启动 10 秒后选鹿 → 鹿打掉 40 血（60%）→ 自动喝血瓶（按物品 uid）→ 回满；再从药栏喝（按配置 id）
+        // 药栏第一格放小血瓶（31）；血量阈值 0.9、蓝量阈值 0.1。背包另有中血瓶、中魔瓶（排在小的前面）。启动 10 秒后选鹿 → 角色放技能剩 4 蓝（8%）→ 只喝一瓶魔瓶；
+        // 鹿打掉 40 血（60%）→ 只自动喝一瓶血瓶（按物品 uid）→ 回满；再从药栏喝（按配置 id）
         var (client, server) = Play.Run("answers-battle.json", In + $"wait 5\nshow {Battle}drugList\nclick WorldSpaceCanvas/#4\nwait 1\n"
-            + $"click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.5\nshow WorldSpaceCanvas", data: Play.Prefs("{\"DrugSetting0\":\"31\",\"hpBarValStore\":\"0.9\",\"mpBarValStore\":\"0.1\"}"));
+            + $"click {Battle}drugList/Viewport/Content/itemSlot\nwait 0.5\nshow WorldSpaceCanvas", a =>
+            {
+                var bag = a["Login"]["response"]["Info"]["Package"]["Items"].AsArray();
+                bag.Add(JsonNode.Parse("{\"ItemId\":33,\"ItemUUID\":3301,\"Count\":1,\"ItemType\":\"ItemTypeDRUG\"}"));
+                bag.Add(JsonNode.Parse("{\"ItemId\":34,\"ItemUUID\":3401,\"Count\":1,\"ItemType\":\"ItemTypeDRUG\"}"));
+                a["SelectTarget"]["notify"][0]["body"]["ListOfDmg"].AsArray().Add(JsonNode.Parse("{\"Attacker\":10001,\"UseSkill\":1,\"MaxHp\":100,\"CostMp\":46,\"AttackerMp\":4,\"TargetDmg\":[]}"));
+            }, Play.Prefs("{\"DrugSetting0\":\"31\",\"hpBarValStore\":\"0.9\",\"mpBarValStore\":\"0.1\"}"));
         Assert.Contains("drugList/Viewport/Content/itemSlot(Clone)/name: 小血瓶", client);
-        Assert.Equal(new[] { "[logic] BattleQuickDrug {\"ItemUid\":3101}", "[logic] BattleQuickDrug {\"ItemUid\":31}" }, Sent(server, "BattleQuickDrug"));
+        Assert.Equal(new[] { "[logic] BattleQuickDrug {\"ItemUid\":3401}", "[logic] BattleQuickDrug {\"ItemUid\":3301}", "[logic] BattleQuickDrug {\"ItemUid\":31}" }, Sent(server, "BattleQuickDrug"));
         Assert.Contains("#3/hp/Text: 100/100", Shown(client, 2));
     }
 
