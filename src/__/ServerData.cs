@@ -392,7 +392,7 @@ public class ServerData
                         goldTime = UtilsExtend.CurTimeOfSeconds();
                         top.SetGoldRateVal(0);
                     }
-                    else
+                    else if (UtilsExtend.CurTimeOfSeconds() > goldTime)
                     {
                         var dt = UtilsExtend.CurTimeOfSeconds() - goldTime;
                         var v = goldAdd * 60d / dt;
@@ -457,7 +457,7 @@ public class ServerData
             firstExpTime = UtilsExtend.CurTimeOfSeconds();
             top.SetExpRateVal(0);
         }
-        else
+        else if (UtilsExtend.CurTimeOfSeconds() > firstExpTime)
         {
             var dt = UtilsExtend.CurTimeOfSeconds() - firstExpTime;
             var v = expAdd * 60d / dt;
@@ -468,6 +468,9 @@ public class ServerData
 
         while (roleInfo.CurExp >= roleInfo.Level.GetConfigById<PlanTable.LvCnf>().upNeed)
         {
+            var cnf = (roleInfo.Level + 1).GetConfigById<PlanTable.LvCnf>();
+            if (cnf == null)
+                break;
             {
                 var source = UIManager.GetInstance().GetComponent<UnityEngine.AudioSource>();
                 ResourcesLoader.GetSound("lvup", (UnityEngine.AudioClip a) =>
@@ -479,9 +482,6 @@ public class ServerData
                 });
             }
             flash = true;
-            var cnf = (roleInfo.Level + 1).GetConfigById<PlanTable.LvCnf>();
-            if (cnf == null)
-                break;
             roleInfo.CurExp -= roleInfo.Level.GetConfigById<PlanTable.LvCnf>().upNeed;
             roleInfo.Level++;
         }
@@ -511,6 +511,10 @@ public class ServerData
     /// </summary>
     public static bool CheckItemEnough(int itemId, int count)
     {
+        if (itemId == gameCoinId)
+            return goldCnt >= count;
+        if (itemId == gameGoldId)
+            return diamondCnt >= count;
         var p = roleInfo.Package;
         long cnt = 0;
         foreach (var it in p.Items)

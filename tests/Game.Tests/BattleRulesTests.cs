@@ -94,6 +94,7 @@ public class BattleRulesTests
             It(32, 4, EquipType.ItemTypeDRUG, ChangeType.Add), It(134, 1, EquipType.ItemTypeWEAPON, ChangeType.Del, 8),
         });
         Assert.Equal(120, ServerData.goldCnt);
+        Assert.True(ServerData.CheckItemEnough(1, 120));
         Assert.Equal(60, role.CurExp);
         Assert.Equal(7, ServerData.GetItemCountByItemId(31));
         Assert.Equal(new long[] { 7, 9 }, role.Package.Items.Where(i => i.ItemId != 32).Select(i => i.ItemUUID).OrderBy(u => u));
