@@ -55,7 +55,7 @@ public class EventManager
     /// </summary>
     public void Remove(EType eventType, Action listener)
     {
-        _eventDict[eventType.ToString()].RemoveListener(listener);
+        _eventDict.GetValue(eventType.ToString())?.RemoveListener(listener);
     }
 
     /// <summary>
@@ -95,7 +95,7 @@ public class EventManager
     {
         if (!_selfEvet.TryGetValue(eventType, out var list))
             return;
-        foreach (var action in list)
+        foreach (var action in list.ToArray())
         {
             action?.Invoke(t);
         }

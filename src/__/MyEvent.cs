@@ -28,7 +28,7 @@ public class MyEvent
 
     public void Invoke()
     {
-        foreach (var listener in _allListener)
+        foreach (var listener in _allListener.ToArray())
         {
             listener?.Invoke();
         }

@@ -65,11 +65,15 @@ public class NetworkTests
         EventManager.Singleton.Add(EType.NewMail_Received, () => events += "mail;");
         EventManager.Singleton.Add("New_Broadcast", () => events += "line;");
         EventManager.Singleton.Add(EType.ZeroTime_Out, () => events += "zero;");
+        Action once = null;   // 只响应一次：在回调里移除自己，其后的监听照常收到
+        once = () => { events += "once;"; EventManager.Singleton.Remove(EType.NewMail_Received, once); };
+        EventManager.Singleton.Add(EType.NewMail_Received, once);
+        EventManager.Singleton.Add(EType.NewMail_Received, () => events += "mail2;");
         s.Write(Frame((int)MsgId.NewMailNotify, Serializer.Proto.Marshal(new NewMailNotify { Mail = new Mail { MailId = "m1" } })));
         s.Write(Frame((int)MsgId.GameLineNoticeNotify, Serializer.Proto.Marshal(new GameLineNoticeNotify { Msg = "hello" })));
         s.Write(Frame((int)MsgId.ZeroTimeInvokeNotify, Serializer.Proto.Marshal(new ZeroTimeInvokeNotify())));
-        RunUntil(() => events.Length >= "mail;line;zero;".Length);
-        Assert.Equal("mail;line;zero;", events);
+        RunUntil(() => events.Length >= "mail;once;mail2;line;zero;".Length);
+        Assert.Equal("mail;once;mail2;line;zero;", events);
         Assert.NotNull(ServerData.FindMail("m1"));
         Assert.Equal("hello", LogicService.lineMsg.Dequeue());
         service.net.CloseAll();
