@@ -518,7 +518,7 @@ public class BattleInstance : MonoBehaviour
 
     private Vector3 getTouch()
     {
-        return Input.GetTouch(0).position;
+        return Input.touchCount > 0 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition;
     }
 
     public void StartBattle()
