@@ -36,6 +36,8 @@ public class ProgressJobsTests
         Assert.Contains("need: <color=green>鸡5/1击杀</color>", client);
         Assert.Contains("need: <color=red>鹿0/1击杀</color>", client);
         Assert.Contains("reward: 奖励内容:\\n金币*1000", client);
+        Assert.Contains("#5/Title: <color=#e2db65>森林雪人</color>", client);               // BOSS 的颜色（六位）
+        Assert.Contains("#21/reward: 奖励内容:\\n金币*1000\\n血量上限:10\\n蓝量上限:10", client);   // 黑野猪：血、蓝各 10
         Assert.Contains(": 击杀数不足", client);
         Assert.DoesNotContain("\"MonName\":\"4\"", server);
         Assert.Contains("[logic] TujianRewardTake {\"MonName\":\"2\"}\n[logic] TujianData", server);

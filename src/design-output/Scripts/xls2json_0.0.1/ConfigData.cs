@@ -107,7 +107,7 @@ namespace PlanTable
                 MonName = "20",
                 Img = "",
                 Needlevel = 3,
-                Top = "<color=#3e2db65>森林雪人</color>",
+                Top = "<color=#e2db65>森林雪人</color>",
                 ShowName = "[1]极品森林雪人",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -120,7 +120,7 @@ namespace PlanTable
                 MonName = "20",
                 Img = "",
                 Needlevel = 3,
-                Top = "<color=#3e2db65>森林雪人</color>",
+                Top = "<color=#e2db65>森林雪人</color>",
                 ShowName = "[2]极品森林雪人",
                 RewardNeed = 3,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -185,7 +185,7 @@ namespace PlanTable
                 MonName = "30",
                 Img = "",
                 Needlevel = 7,
-                Top = "<color=#3e2db65>半兽统领</color>",
+                Top = "<color=#e2db65>半兽统领</color>",
                 ShowName = "[1]极品半兽统领",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -198,7 +198,7 @@ namespace PlanTable
                 MonName = "30",
                 Img = "",
                 Needlevel = 7,
-                Top = "<color=#3e2db65>半兽统领</color>",
+                Top = "<color=#e2db65>半兽统领</color>",
                 ShowName = "[2]极品半兽统领",
                 RewardNeed = 3,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -263,7 +263,7 @@ namespace PlanTable
                 MonName = "40",
                 Img = "",
                 Needlevel = 11,
-                Top = "<color=#3e2db65>骷髅精灵</color>",
+                Top = "<color=#e2db65>骷髅精灵</color>",
                 ShowName = "[1]极品骷髅精灵",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -276,7 +276,7 @@ namespace PlanTable
                 MonName = "40",
                 Img = "",
                 Needlevel = 11,
-                Top = "<color=#3e2db65>骷髅精灵</color>",
+                Top = "<color=#e2db65>骷髅精灵</color>",
                 ShowName = "[2]极品骷髅精灵",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -731,7 +731,7 @@ namespace PlanTable
                 MonName = "67",
                 Img = "",
                 Needlevel = 17,
-                Top = "<color=#3e2db65>触龙神</color>",
+                Top = "<color=#e2db65>触龙神</color>",
                 ShowName = "[1]极品触龙神",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -744,7 +744,7 @@ namespace PlanTable
                 MonName = "67",
                 Img = "",
                 Needlevel = 17,
-                Top = "<color=#3e2db65>触龙神</color>",
+                Top = "<color=#e2db65>触龙神</color>",
                 ShowName = "[2]极品触龙神",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -809,7 +809,7 @@ namespace PlanTable
                 MonName = "85",
                 Img = "",
                 Needlevel = 23,
-                Top = "<color=#3e2db65>暗之牛魔王</color>",
+                Top = "<color=#e2db65>暗之牛魔王</color>",
                 ShowName = "[1]极品暗之牛魔王",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -822,7 +822,7 @@ namespace PlanTable
                 MonName = "85",
                 Img = "",
                 Needlevel = 23,
-                Top = "<color=#3e2db65>暗之牛魔王</color>",
+                Top = "<color=#e2db65>暗之牛魔王</color>",
                 ShowName = "[2]极品暗之牛魔王",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -839,7 +839,7 @@ namespace PlanTable
                 ShowName = "[1]极品黑野猪",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(65, (ConfigBase)new TujianShow()
@@ -852,7 +852,7 @@ namespace PlanTable
                 ShowName = "[2]极品黑野猪",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(66, (ConfigBase)new TujianShow()
@@ -865,7 +865,7 @@ namespace PlanTable
                 ShowName = "[3]极品黑野猪",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(67, (ConfigBase)new TujianShow()
@@ -878,7 +878,7 @@ namespace PlanTable
                 ShowName = "[4]极品黑野猪",
                 RewardNeed = 25,
                 Reward = new List<string>(){"1#8000", }, // @@
-                RewardAttribute = new List<string>(){"1#25", "1#25", }, // @@
+                RewardAttribute = new List<string>(){"1#25", "2#25", }, // @@
              }
             );
             dataList.Add(68, (ConfigBase)new TujianShow()
@@ -891,7 +891,7 @@ namespace PlanTable
                 ShowName = "[5]极品黑野猪",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#12000", }, // @@
-                RewardAttribute = new List<string>(){"1#30", "1#30", }, // @@
+                RewardAttribute = new List<string>(){"1#30", "2#30", }, // @@
              }
             );
             dataList.Add(69, (ConfigBase)new TujianShow()
@@ -965,7 +965,7 @@ namespace PlanTable
                 MonName = "101",
                 Img = "",
                 Needlevel = 28,
-                Top = "<color=#3e2db65>石墓尸王</color>",
+                Top = "<color=#e2db65>石墓尸王</color>",
                 ShowName = "[1]极品石墓尸王",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -978,7 +978,7 @@ namespace PlanTable
                 MonName = "101",
                 Img = "",
                 Needlevel = 28,
-                Top = "<color=#3e2db65>石墓尸王</color>",
+                Top = "<color=#e2db65>石墓尸王</color>",
                 ShowName = "[2]极品石墓尸王",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -991,7 +991,7 @@ namespace PlanTable
                 MonName = "101",
                 Img = "",
                 Needlevel = 28,
-                Top = "<color=#3e2db65>石墓尸王</color>",
+                Top = "<color=#e2db65>石墓尸王</color>",
                 ShowName = "[3]极品石墓尸王",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#16000", }, // @@
@@ -1004,7 +1004,7 @@ namespace PlanTable
                 MonName = "101",
                 Img = "",
                 Needlevel = 28,
-                Top = "<color=#3e2db65>石墓尸王</color>",
+                Top = "<color=#e2db65>石墓尸王</color>",
                 ShowName = "[4]极品石墓尸王",
                 RewardNeed = 25,
                 Reward = new List<string>(){"1#32000", }, // @@
@@ -1017,7 +1017,7 @@ namespace PlanTable
                 MonName = "101",
                 Img = "",
                 Needlevel = 28,
-                Top = "<color=#3e2db65>石墓尸王</color>",
+                Top = "<color=#e2db65>石墓尸王</color>",
                 ShowName = "[5]极品石墓尸王",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#48000", }, // @@
@@ -1034,7 +1034,7 @@ namespace PlanTable
                 ShowName = "[1]极品火焰沃玛",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(80, (ConfigBase)new TujianShow()
@@ -1047,7 +1047,7 @@ namespace PlanTable
                 ShowName = "[2]极品火焰沃玛",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(81, (ConfigBase)new TujianShow()
@@ -1060,7 +1060,7 @@ namespace PlanTable
                 ShowName = "[3]极品火焰沃玛",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(82, (ConfigBase)new TujianShow()
@@ -1151,7 +1151,7 @@ namespace PlanTable
                 ShowName = "[1]极品祖玛弓箭手",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(89, (ConfigBase)new TujianShow()
@@ -1164,7 +1164,7 @@ namespace PlanTable
                 ShowName = "[2]极品祖玛弓箭手",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(90, (ConfigBase)new TujianShow()
@@ -1177,7 +1177,7 @@ namespace PlanTable
                 ShowName = "[3]极品祖玛弓箭手",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(91, (ConfigBase)new TujianShow()
@@ -1225,7 +1225,7 @@ namespace PlanTable
                 MonName = "129",
                 Img = "",
                 Needlevel = 35,
-                Top = "<color=#3e2db65>祖玛教主</color>",
+                Top = "<color=#e2db65>祖玛教主</color>",
                 ShowName = "[1]极品祖玛教主",
                 RewardNeed = 1,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -1238,7 +1238,7 @@ namespace PlanTable
                 MonName = "129",
                 Img = "",
                 Needlevel = 35,
-                Top = "<color=#3e2db65>祖玛教主</color>",
+                Top = "<color=#e2db65>祖玛教主</color>",
                 ShowName = "[2]极品祖玛教主",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -1251,7 +1251,7 @@ namespace PlanTable
                 MonName = "129",
                 Img = "",
                 Needlevel = 35,
-                Top = "<color=#3e2db65>祖玛教主</color>",
+                Top = "<color=#e2db65>祖玛教主</color>",
                 ShowName = "[3]极品祖玛教主",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#16000", }, // @@
@@ -1268,7 +1268,7 @@ namespace PlanTable
                 ShowName = "[1]极品月魔蜘蛛",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(98, (ConfigBase)new TujianShow()
@@ -1281,7 +1281,7 @@ namespace PlanTable
                 ShowName = "[2]极品月魔蜘蛛",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(99, (ConfigBase)new TujianShow()
@@ -1294,7 +1294,7 @@ namespace PlanTable
                 ShowName = "[3]极品月魔蜘蛛",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(100, (ConfigBase)new TujianShow()
@@ -1307,7 +1307,7 @@ namespace PlanTable
                 ShowName = "[1]极品钢牙蜘蛛",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(101, (ConfigBase)new TujianShow()
@@ -1320,7 +1320,7 @@ namespace PlanTable
                 ShowName = "[2]极品钢牙蜘蛛",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(102, (ConfigBase)new TujianShow()
@@ -1333,7 +1333,7 @@ namespace PlanTable
                 ShowName = "[3]极品钢牙蜘蛛",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(103, (ConfigBase)new TujianShow()
@@ -1346,7 +1346,7 @@ namespace PlanTable
                 ShowName = "[1]极品花吻蜘蛛",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(104, (ConfigBase)new TujianShow()
@@ -1359,7 +1359,7 @@ namespace PlanTable
                 ShowName = "[2]极品花吻蜘蛛",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(105, (ConfigBase)new TujianShow()
@@ -1372,7 +1372,7 @@ namespace PlanTable
                 ShowName = "[3]极品花吻蜘蛛",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(106, (ConfigBase)new TujianShow()
@@ -1459,7 +1459,7 @@ namespace PlanTable
                 MonName = "145",
                 Img = "",
                 Needlevel = 38,
-                Top = "<color=#3e2db65>赤月恶魔</color>",
+                Top = "<color=#e2db65>赤月恶魔</color>",
                 ShowName = "[1]极品赤月恶魔",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -1472,7 +1472,7 @@ namespace PlanTable
                 MonName = "145",
                 Img = "",
                 Needlevel = 38,
-                Top = "<color=#3e2db65>赤月恶魔</color>",
+                Top = "<color=#e2db65>赤月恶魔</color>",
                 ShowName = "[2]极品赤月恶魔",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -1485,7 +1485,7 @@ namespace PlanTable
                 MonName = "145",
                 Img = "",
                 Needlevel = 38,
-                Top = "<color=#3e2db65>赤月恶魔</color>",
+                Top = "<color=#e2db65>赤月恶魔</color>",
                 ShowName = "[3]极品赤月恶魔",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#16000", }, // @@
@@ -1502,7 +1502,7 @@ namespace PlanTable
                 ShowName = "[1]极品祖玛卫士（幻",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(116, (ConfigBase)new TujianShow()
@@ -1515,7 +1515,7 @@ namespace PlanTable
                 ShowName = "[2]极品祖玛卫士（幻",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(117, (ConfigBase)new TujianShow()
@@ -1528,7 +1528,7 @@ namespace PlanTable
                 ShowName = "[3]极品祖玛卫士（幻",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(118, (ConfigBase)new TujianShow()
@@ -1541,7 +1541,7 @@ namespace PlanTable
                 ShowName = "[1]极品祖玛雕像（幻）",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(119, (ConfigBase)new TujianShow()
@@ -1554,7 +1554,7 @@ namespace PlanTable
                 ShowName = "[2]极品祖玛雕像（幻）",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(120, (ConfigBase)new TujianShow()
@@ -1567,7 +1567,7 @@ namespace PlanTable
                 ShowName = "[3]极品祖玛雕像（幻）",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(121, (ConfigBase)new TujianShow()
@@ -1580,7 +1580,7 @@ namespace PlanTable
                 ShowName = "[1]极品祖玛弓手（幻）",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(122, (ConfigBase)new TujianShow()
@@ -1593,7 +1593,7 @@ namespace PlanTable
                 ShowName = "[2]极品祖玛弓手（幻）",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(123, (ConfigBase)new TujianShow()
@@ -1606,7 +1606,7 @@ namespace PlanTable
                 ShowName = "[3]极品祖玛弓手（幻）",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(124, (ConfigBase)new TujianShow()
@@ -1693,7 +1693,7 @@ namespace PlanTable
                 MonName = "157",
                 Img = "",
                 Needlevel = 40,
-                Top = "<color=#3e2db65>赤月恶魔（幻）</color>",
+                Top = "<color=#e2db65>赤月恶魔（幻）</color>",
                 ShowName = "[1]极品赤月恶魔（幻）",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -1706,7 +1706,7 @@ namespace PlanTable
                 MonName = "157",
                 Img = "",
                 Needlevel = 40,
-                Top = "<color=#3e2db65>赤月恶魔（幻）</color>",
+                Top = "<color=#e2db65>赤月恶魔（幻）</color>",
                 ShowName = "[2]极品赤月恶魔（幻）",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -1719,7 +1719,7 @@ namespace PlanTable
                 MonName = "157",
                 Img = "",
                 Needlevel = 40,
-                Top = "<color=#3e2db65>赤月恶魔（幻）</color>",
+                Top = "<color=#e2db65>赤月恶魔（幻）</color>",
                 ShowName = "[3]极品赤月恶魔（幻）",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#16000", }, // @@
@@ -1736,7 +1736,7 @@ namespace PlanTable
                 ShowName = "[1]极品魔龙血蛙",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(134, (ConfigBase)new TujianShow()
@@ -1749,7 +1749,7 @@ namespace PlanTable
                 ShowName = "[2]极品魔龙血蛙",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(135, (ConfigBase)new TujianShow()
@@ -1762,7 +1762,7 @@ namespace PlanTable
                 ShowName = "[3]极品魔龙血蛙",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(136, (ConfigBase)new TujianShow()
@@ -1775,7 +1775,7 @@ namespace PlanTable
                 ShowName = "[1]极品魔龙邪眼",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(137, (ConfigBase)new TujianShow()
@@ -1788,7 +1788,7 @@ namespace PlanTable
                 ShowName = "[2]极品魔龙邪眼",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(138, (ConfigBase)new TujianShow()
@@ -1801,7 +1801,7 @@ namespace PlanTable
                 ShowName = "[3]极品魔龙邪眼",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(139, (ConfigBase)new TujianShow()
@@ -1814,7 +1814,7 @@ namespace PlanTable
                 ShowName = "[1]极品魔龙刺蛙",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(140, (ConfigBase)new TujianShow()
@@ -1827,7 +1827,7 @@ namespace PlanTable
                 ShowName = "[2]极品魔龙刺蛙",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(141, (ConfigBase)new TujianShow()
@@ -1840,7 +1840,7 @@ namespace PlanTable
                 ShowName = "[3]极品魔龙刺蛙",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(142, (ConfigBase)new TujianShow()
@@ -1927,7 +1927,7 @@ namespace PlanTable
                 MonName = "169",
                 Img = "",
                 Needlevel = 42,
-                Top = "<color=#3e2db65>魔龙教主</color>",
+                Top = "<color=#e2db65>魔龙教主</color>",
                 ShowName = "[1]极品魔龙教主",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#4000", }, // @@
@@ -1940,7 +1940,7 @@ namespace PlanTable
                 MonName = "169",
                 Img = "",
                 Needlevel = 42,
-                Top = "<color=#3e2db65>魔龙教主</color>",
+                Top = "<color=#e2db65>魔龙教主</color>",
                 ShowName = "[2]极品魔龙教主",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#8000", }, // @@
@@ -1953,7 +1953,7 @@ namespace PlanTable
                 MonName = "169",
                 Img = "",
                 Needlevel = 42,
-                Top = "<color=#3e2db65>魔龙教主</color>",
+                Top = "<color=#e2db65>魔龙教主</color>",
                 ShowName = "[3]极品魔龙教主",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#16000", }, // @@
@@ -1970,7 +1970,7 @@ namespace PlanTable
                 ShowName = "[1]极品魔龙射手",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(152, (ConfigBase)new TujianShow()
@@ -1983,7 +1983,7 @@ namespace PlanTable
                 ShowName = "[2]极品魔龙射手",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(153, (ConfigBase)new TujianShow()
@@ -1996,7 +1996,7 @@ namespace PlanTable
                 ShowName = "[3]极品魔龙射手",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(154, (ConfigBase)new TujianShow()
@@ -2009,7 +2009,7 @@ namespace PlanTable
                 ShowName = "[1]极品魔龙刀兵",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(155, (ConfigBase)new TujianShow()
@@ -2022,7 +2022,7 @@ namespace PlanTable
                 ShowName = "[2]极品魔龙刀兵",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(156, (ConfigBase)new TujianShow()
@@ -2035,7 +2035,7 @@ namespace PlanTable
                 ShowName = "[3]极品魔龙刀兵",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(157, (ConfigBase)new TujianShow()
@@ -2048,7 +2048,7 @@ namespace PlanTable
                 ShowName = "[1]极品魔龙守卫",
                 RewardNeed = 5,
                 Reward = new List<string>(){"1#1000", }, // @@
-                RewardAttribute = new List<string>(){"1#10", "1#10", }, // @@
+                RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
             dataList.Add(158, (ConfigBase)new TujianShow()
@@ -2061,7 +2061,7 @@ namespace PlanTable
                 ShowName = "[2]极品魔龙守卫",
                 RewardNeed = 10,
                 Reward = new List<string>(){"1#2000", }, // @@
-                RewardAttribute = new List<string>(){"1#15", "1#15", }, // @@
+                RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
             dataList.Add(159, (ConfigBase)new TujianShow()
@@ -2074,7 +2074,7 @@ namespace PlanTable
                 ShowName = "[3]极品魔龙守卫",
                 RewardNeed = 50,
                 Reward = new List<string>(){"1#4000", }, // @@
-                RewardAttribute = new List<string>(){"1#20", "1#20", }, // @@
+                RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
             dataList.Add(160, (ConfigBase)new TujianShow()
