@@ -35,6 +35,12 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
     }
 
+    // 设备标识：本机名（Unity 给出每台设备固定的串）
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier => Environment.MachineName;
+    }
+
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;

@@ -80,10 +80,11 @@ public class HubJobsTests
     public void RewardedAdWarnsOnceThenIsWatchedAndReported()
     {
         var (client, server) = Play.Run(Hub, Play.Enter + Open + Sys + "Option\nwait 0.3\n"
-            + $"click {Page}Option/adBtn\nwait 0.1\nshow tipPage/window\nclick tipPage/window/confirmBtn\n"
+            + $"click {Page}Option/adBtn\nwait 0.1\nshow tipPage/window\nclick tipPage/window/bg\nclick tipPage/window/confirmBtn\n"
             + $"click {Page}Option/adBtn\nwait 0.3");
         Assert.Contains("每天可以观看12次广告", client);
-        Assert.Equal(1, Count(server, "[logic] WatchAd {\"DeviceId\":"));
+        // 点背景不关提示框（复用的窗口不留离线奖励窗的背景事件）；上报的是设备标识，不是应用包名
+        Assert.Equal(1, Count(server, $"[logic] WatchAd {{\"DeviceId\":\"{UnityEngine.SystemInfo.deviceUniqueIdentifier}\"}}"));
     }
 
     // 穿上另一件气旋（翅膀）后再换回第一件：只有最后穿的算穿戴（QiXuan/ChiBang 的 onInfo）

@@ -104,7 +104,7 @@ public class OptionPage : MonoBehaviour
                 return;
             }
             AccountInfo role = ServerData.GetRoleData();
-            UIManager.GetInstance().GetAd(role.LeftGoldAdTimes, () => { socketTcp.SendAndListen<ReqWatchAd, ResWatchAd>(MsgId.WatchAd, req => { req.DeviceId = Application.identifier; }, res => { role.LeftGoldAdTimes--; }); }, err => { ExtentOfTips.Alert(err, null); });
+            UIManager.GetInstance().GetAd(role.LeftGoldAdTimes, () => { socketTcp.SendAndListen<ReqWatchAd, ResWatchAd>(MsgId.WatchAd, req => { req.DeviceId = SystemInfo.deviceUniqueIdentifier; }, res => { role.LeftGoldAdTimes--; }); }, err => { ExtentOfTips.Alert(err, null); });
         });
 
         Transform content = transform.Find("DrugSetting/Layout");

@@ -57,6 +57,7 @@ public class TipsNode : MonoBehaviour
         openLoadingTask = null;
         CloseTipsTask?.Cancel();
         CloseTipsTask = null;
+        Utils.ButtonUnset(bgMask);
 
         blackMask.SetActive(true);
         msgWin.SetActive(true);
