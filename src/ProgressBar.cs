@@ -25,7 +25,7 @@ public class ProgressBar : MonoBehaviour
         gameObject.SetActive(true);
         leftSec = sec;
         totalSec = sec;
-        this.line.transform.DOKill(true);
+        this.line.transform.DOKill();
         this.line.text = $"剩余{leftSec}秒后{line}";
         var cur = UtilsExtend.CurTimeOfSeconds();
         this.line.transform.WaitForSeconds(sec).OnUpdate(() =>

@@ -34,7 +34,7 @@ public class HelperTests
         EngineHost.FixedStep = null;
     }
 
-    // 复活倒计时：显示剩余秒数，到时隐藏并回调
+    // 复活倒计时：显示剩余秒数，到时隐藏并回调；倒计时中再显示则重新计时，旧的不回调
     [Fact]
     public void ProgressBarCountsDownThenHidesAndCallsBack()
     {
@@ -42,7 +42,10 @@ public class HelperTests
         EngineHost.FixedStep = 0.05f;
         var bar = new GameObject("progressBar").AddComponent<ProgressBar>();
         int done = 0;
+        bar.Show(2, () => done += 10, "复活中...");
+        Frames(10);
         bar.Show(2, () => done++, "复活中...");
+        Assert.True(bar.gameObject.activeSelf);
         Assert.Equal("剩余2秒后复活中...", Utils.Find<Text>(bar.transform, "Text").text);
         Frames(38);
         Assert.Equal(0, done);
