@@ -52,7 +52,7 @@ public class RoleRulesTests
         Assert.Empty(At(EquipType.ItemTypeCOMBINE));
     }
 
-    // 使用后本地计时：多倍经验卷（108，每张 3600 秒，倍率变了从现在重算）、月卡（105，过期从现在起加 30 天）、边框券（600，"1#7"）
+    // 使用后本地计时：多倍经验卷（108，每张 3600 秒，倍率变了从现在重算）、月卡（105，过期从现在起加 30 天）、边框券（600，"1#7"：7 小时）
     [Fact]
     public void UseItemFlashExtendsDoubleExpMonthCardAndFashion()
     {
@@ -82,7 +82,7 @@ public class RoleRulesTests
         Use(600, 1);
         var f = Assert.Single(info.FashionList);
         Assert.Equal(1, f.FId);
-        Assert.InRange(f.EndTime - now, 14 * 86400, 14 * 86400 + 2);   // 注释说小时，代码按天算（见 jobs.md J25）
+        Assert.InRange(f.EndTime - now, 14 * 3600, 14 * 3600 + 2);
 
         use.Invoke(pack, new object[] { It(0, 108, EquipType.ItemTypeDRUG), 5L });
         Assert.InRange(info.LeftDoubleTime - now, 10800, 10802);

@@ -447,7 +447,7 @@ public class RolePackage : MonoBehaviour {
                                 if(cur_time > fashion.EndTime){//如果是已经过期了就重新计算使用时间
                                     fashion.EndTime = cur_time;
                                 }
-                                fashion.EndTime += fashion_hours * UtilsExtend.OneDaySec;
+                                fashion.EndTime += fashion_hours * 3600;
                                 find_fashion = true;
                                 break;
                             }
@@ -455,7 +455,7 @@ public class RolePackage : MonoBehaviour {
                         if(!find_fashion){//当前没有
                             accountData.FashionList.Add(new FashionInfo{
                                 FId = fashion_id,
-                                EndTime = cur_time + fashion_hours * UtilsExtend.OneDaySec,
+                                EndTime = cur_time + fashion_hours * 3600,
                                 Used = false
                             });
                         }
