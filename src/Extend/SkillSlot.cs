@@ -59,7 +59,7 @@ public class SkillSlot : MonoBehaviour
 
         var net = LogicService.GetInstance();
         var lvCnf = cnf.LvMagic.GetConfigById<Magic>();
-        lvBtn.gameObject.SetActive(lvCnf != null);
+        lvBtn.gameObject.SetActive(cnf.MagLevel >= 3 && lvCnf != null);
         lvBtn.Btn(() =>
         {
             ConfigManager.GetInstance();

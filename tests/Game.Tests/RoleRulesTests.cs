@@ -87,4 +87,21 @@ public class RoleRulesTests
         use.Invoke(pack, new object[] { It(0, 108, EquipType.ItemTypeDRUG), 5L });
         Assert.InRange(info.LeftDoubleTime - now, 10800, 10802);
     }
+
+    // 技能未满 3 级：显示修炼进度，即使有下一级也不显示升级按钮（火球术暂作 1 级）
+    [Fact]
+    public void SkillBelowLevelThreeShowsProgressWithoutUpgrade()
+    {
+        Enter();
+        var magic = 2.GetConfigById<PlanTable.Magic>();
+        magic.MagLevel = 1;
+        try
+        {
+            var slot = new GameObject("skillSlot").AddComponent<SkillSlot>();
+            slot.Show(new SkillInfo { SkillId = 2, CurExp = 30 });
+            Assert.Equal("30/100", Utils.Find<UnityEngine.UI.Text>(slot.transform, "info/progress").text);
+            Assert.False(slot.transform.Find("info/lvup").gameObject.activeSelf);
+        }
+        finally { magic.MagLevel = 3; }
+    }
 }
