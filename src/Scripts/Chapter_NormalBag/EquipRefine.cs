@@ -34,6 +34,10 @@ public class EquipRefine : MonoBehaviour
     }
     void OnEnable()
     {
+        if (lastSlot != null)
+        {
+            lastSlot.Find("Select").gameObject.SetActive(false);
+        }
         lastSlot = null;
         FlashPage();
     }
@@ -49,6 +53,7 @@ public class EquipRefine : MonoBehaviour
                 if (slotObj == null)
                 {
                     slotObj = Instantiate(ResourcesLoader.getItemSlotPrefab(), slot);
+                    slotObj.name = "itemSlot";
                 }
                 var itemSlot = slotObj.GetComponent<ItemSlot>();
                 itemSlot.Show(equip.Item);
