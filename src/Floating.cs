@@ -39,4 +39,11 @@ public class Floating : MonoBehaviour
         ay?.Pause();
         az?.Pause();
     }
+
+    private void OnDestroy()
+    {
+        ax?.Kill();
+        ay?.Kill();
+        az?.Kill();
+    }
 }

@@ -70,6 +70,7 @@ public class ChiBang : MonoBehaviour
 								}
 								onInfo = null;
 								val.Used = false;
+								OnEnable();
 							}, true));
 						} 
 						else 
@@ -86,6 +87,7 @@ public class ChiBang : MonoBehaviour
 								}
 								onInfo = val;
 								val.Used = true;
+								OnEnable();
 							}, true));
 
 						}

@@ -123,7 +123,8 @@ public class OptionPage : MonoBehaviour
                     OpenDrugLayout(e =>
                     {
                         PlayerCache.StoreInUnity($"DrugSetting{tmpIndex}", e.ItemId);
-                        Instantiate(ResourcesLoader.getItemSlotPrefab(), child).GetComponent<ItemSlot>().Show(e.ItemId, 1);
+                        var slot = child.childCount > 0 ? child.GetChild(0) : Instantiate(ResourcesLoader.getItemSlotPrefab(), child);
+                        slot.GetComponent<ItemSlot>().Show(e.ItemId, 1);
                     });
                 });
             });
@@ -154,6 +155,7 @@ public class OptionPage : MonoBehaviour
         GameObject page = transform.Find("DrugLayout").gameObject;
         page.SetActive(true);
         List<LogicSer.Item> list = ServerData.GetItemListByItemType(EquipType.ItemTypeDRUG);
+        DrugContent.CloseAllChild();
         int index = 0;
         foreach (var item in list)
         {

@@ -8,7 +8,7 @@ using LogicSer;
 
 public class TuJian : MonoBehaviour
 {
-    private static List<List<TujianShow>> listOfShow = new List<List<TujianShow>>();
+    private List<List<TujianShow>> listOfShow = new List<List<TujianShow>>();
 
     Transform content;
     ResTujianData res;

@@ -31,7 +31,7 @@ public class ItemShow : MonoBehaviour
         RectTransform com = this.content.GetComponent<RectTransform>();
         if (list.Length > 2)
         {
-            com.sizeDelta = new Vector2((float) (1080 + (list.Length - 2)), 200f);
+            com.sizeDelta = new Vector2((float) (1080 + (list.Length - 3) * 360), 200f);
         }
         else
         {

@@ -137,6 +137,7 @@ public class ItemShowCell : MonoBehaviour
                         $"\n血量恢复{itemCnf.Ac}/s\n魔法恢复{itemCnf.Ac2}/s";
                     break;
                 case EquipType.ItemTypeDRUG:
+                    this.itemNeed.text = "";
                     switch (itemCnf.Shape)
                     {
                         case (int) DrugType.Immediate:

@@ -131,6 +131,7 @@ public class SkillPage : MonoBehaviour
             {
                 child.GetComponent<SkillSlot>().Show(skill);
                 var toggle = child.GetComponent<Toggle>();
+                toggle.onValueChanged.RemoveAllListeners();
                 toggle.onValueChanged.AddListener((val) =>
                 {
                     if (val)

@@ -153,7 +153,8 @@ public class ItemSell : MonoBehaviour
 
         transform.Find("page/lvVal/desc").OnPress(() =>
         {
-            this.level--;
+            if (this.level > 0)
+                this.level--;
             transform.Find<Text>("page/lvVal").text = string.Format("{0}        级以下", this.level);
         }, 100);
 
