@@ -115,7 +115,7 @@ public class ProgressJobsTests
         Assert.Contains("[logic] GuildRequestOption {\"UserId\":[10003],\"Reject\":false}", server);
         Assert.Contains(": 不允许操作自己", client);
         Assert.Contains("[logic] GuildSetOfficer {\"PersonUid\":10002,\"Tp\":\"Officer\"}\n[logic] GuildPage", server);
-        Assert.Contains("[logic] GuildDelPerson {\"PersonUid\":10002}", server);
+        Assert.Contains("[logic] GuildDelPerson {\"PersonUid\":10002}\n[logic] GuildPage", server);
         Assert.Contains("[logic] GuildSetOfficer {\"PersonUid\":10002,\"Tp\":\"GuilderPlus\"}", server);
         Assert.Contains(": 等级限制不正确", client);
         Assert.Contains("[logic] GuildSetEnterMinLevel {\"Level\":30}", server);

@@ -68,7 +68,7 @@ public class ProgressRulesTests
         Assert.False(page.transform.Find("btnGroup").GetChild(1).gameObject.activeSelf);
     }
 
-    // 行会：无身份与官员无管理权；不能操作自己；副会长可踢人、任官员；会长另可任副会长、转让会长
+    // 行会：无身份、会员与官员无管理权；不能操作自己；副会长可踢人、任官员；会长另可任副会长、转让会长
     [Fact]
     public void GuildOptionsNeedRightsAndNeverTargetSelf()
     {
@@ -87,6 +87,8 @@ public class ProgressRulesTests
             return option.gameObject.activeSelf;
         }
         Assert.False(Open(GuildPersonType.NoData, 10002));
+        Assert.Equal("没有管理权限", LastFly());
+        Assert.False(Open(GuildPersonType.Member, 10002));
         Assert.Equal("没有管理权限", LastFly());
         Assert.False(Open(GuildPersonType.Officer, 10002));
         Assert.Equal("没有管理权限", LastFly());

@@ -309,7 +309,7 @@ public class Guild : MonoBehaviour
 
     public void OpenOptionPage(long userId, string roleName)
     {
-        if (guildPersonSelfType == GuildPersonType.NoData || guildPersonSelfType == GuildPersonType.Officer)
+        if (guildPersonSelfType == GuildPersonType.NoData || guildPersonSelfType == GuildPersonType.Member || guildPersonSelfType == GuildPersonType.Officer)
         {
             ExtentOfTips.Fly("没有管理权限");
             return;
@@ -339,6 +339,7 @@ public class Guild : MonoBehaviour
             {
                 ExtentOfTips.Fly("操作成功");
                 optionPage.gameObject.SetActive(false);
+                loadGuildPage();
             });
 
         });
