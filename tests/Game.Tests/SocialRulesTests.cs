@@ -17,17 +17,21 @@ public class SocialRulesTests
     static List<string> Texts(Transform content, string path) =>
         content.Cast<Transform>().Where(c => c.gameObject.activeSelf).Select(c => (path == "" ? c : c.Find(path)).GetComponent<Text>().text).ToList();
 
-    // 收到的消息：含 @ 的整句换成 *；否则去掉数字、空格和 , . # * -
+    // 收到的消息：含 @ 的整句换成 *；否则去掉数字、空格和 , . # * -，屏蔽词表（etc_p/mask）里的词换成同样多的 *
     [Fact]
     public void ChatMaskingDropsAtLinesAndStripsDigitsAndPunctuation()
     {
+        Start(new AccountInfo { Name = "侠客", Level = 35 });
+        ChatService.GetInstance().StartServer();
         Assert.Equal("*", ChatService.maskWords("加我@qq", out var illegal));
         Assert.True(illegal);
         Assert.Equal("收装备QQ出", ChatService.maskWords("收 装备, QQ 12345 #*-.出", out illegal));
         Assert.False(illegal);
+        Assert.Equal("找**买号", ChatService.maskWords("找客 服 买号", out illegal));
+        Assert.True(illegal);
     }
 
-    // 屏蔽：输入框里的名单存入 PlayerCache；点一行屏蔽该玩家；被屏蔽的人不再显示
+    // 屏蔽：输入框里的名单存入 PlayerCache；点一行屏蔽该玩家，也存入；被屏蔽的人不再显示
     [Fact]
     public void BlockedPlayersAreHiddenAndTypedListIsKept()
     {
@@ -50,6 +54,7 @@ public class SocialRulesTests
         EngineHost.Click(content.GetChild(0));
         page.Show(chats);
         Assert.Equal(new[] { "三" }, Texts(content, "").Select(t => t.Substring(t.Length - 1)));
+        Assert.Equal("骗子乙,路人甲", PlayerCache.RestoreInUnity<string>("屏蔽玩家"));
     }
 
     // 每日限购页签：累计充值满 50000 才显示

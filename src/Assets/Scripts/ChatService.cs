@@ -54,6 +54,17 @@ public class ChatService : MonoBehaviour
         illegal = false;
         var midMsg = UtilsExtend.replaceAllDigt(msg);
         var replaceMsg = replaceThis(midMsg, " ", " ", "    ", ",", ".", "#", "*", "-");
+        foreach (var pair in wordLengthMap.Where(p => p.Key > 0).OrderByDescending(p => p.Key))
+        {
+            foreach (var word in pair.Value)
+            {
+                if (replaceMsg.Contains(word))
+                {
+                    illegal = true;
+                    replaceMsg = replaceMsg.Replace(word, new string('*', pair.Key));
+                }
+            }
+        }
         return replaceMsg;
     }
 
@@ -100,7 +111,7 @@ public class ChatService : MonoBehaviour
             });
             net.RegistFunc<Chat.ResChat>(Chat.MsgId.Chat, res =>
             {
-                if (chatcall != null)
+                if (chatcall != null && res.SelfName == ServerData.GetRoleData().Name)
                 {
                     chatcall();
                     chatcall = null;

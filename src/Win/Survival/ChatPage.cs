@@ -181,7 +181,7 @@ public class ChatPage : MonoBehaviour
         DateTime dateTimeStart = new DateTime (1970, 1, 1, 0, 0, 0, 0);
         DateTime dt = dateTimeStart.AddSeconds (timeStampSec);
         dt = dt.ToLocalTime ();
-        return dt.ToString ("MM/dd hh:mm");
+        return dt.ToString ("MM/dd HH:mm");
     }
 
     int chatType = 1;
@@ -230,6 +230,7 @@ public class ChatPage : MonoBehaviour
                     }
                     banChatList_.Add(chat.SelfName, true);
                     inputL.text = inputL.text + "," + chat.SelfName;
+                    this.banChatList = inputL.text;
                     UtilsExtend.CopyToClibord(chat.SelfName);
                 });
             });
