@@ -42,6 +42,26 @@ public class HubRulesTests
         }
     }
 
+    // 邮件页销毁时撤下它的邮件事件处理，重建页面时不会越积越多
+    [Fact]
+    public void DestroyedMailPageRemovesItsMailHandlers()
+    {
+        Play.Scene(new AccountInfo { Level = 30 });
+        int Handlers(EType e)
+        {
+            var events = (System.Collections.IDictionary)typeof(EventManager).GetField("_eventDict", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var ev = events[e.ToString()];
+            return ev == null ? 0 : ((System.Collections.ICollection)typeof(MyEvent).GetField("_allListener", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ev)).Count;
+        }
+        int mail = Handlers(EType.Mail_StateChanged), newMail = Handlers(EType.NewMail_Received);
+        var box = new GameObject("MailBoxPage").AddComponent<MailBoxPage>();
+        Assert.Equal(mail + 1, Handlers(EType.Mail_StateChanged));
+        UnityEngine.Object.Destroy(box.gameObject);
+        EngineHost.RunFrame();
+        Assert.Equal(mail, Handlers(EType.Mail_StateChanged));
+        Assert.Equal(newMail, Handlers(EType.NewMail_Received));
+    }
+
     // 开场还原设置：音量、开关、帧率、自动吃药阈值；没存过的取默认
     [Fact]
     public void StoredSettingsAreRestoredAtStart()

@@ -33,6 +33,12 @@ public class MailBoxPage : MonoBehaviour
         EventManager.Singleton.Add(EType.Mail_StateChanged, OnMailStateChanged);
     }
 
+    void OnDestroy()
+    {
+        EventManager.Singleton.Remove(EType.NewMail_Received, OnNewMailReceived);
+        EventManager.Singleton.Remove(EType.Mail_StateChanged, OnMailStateChanged);
+    }
+
     void OnEnable()
     {
         LoadMailList();
