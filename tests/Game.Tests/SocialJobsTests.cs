@@ -106,8 +106,8 @@ click {Market}ScrollView/Viewport/Content/#1/btn
 type {Market}sellPage/page/price 300
 click {Market}sellPage/page/btn
 wait 0.3
-click {Market}Btns/allSellListTag
 pick {Market}ddnStar 3
+click {Market}Btns/allSellListTag
 wait 0.3
 show {Market}ScrollView
 click {Market}ScrollView/Viewport/Content/child0/btn
@@ -120,7 +120,7 @@ show {Market}ScrollView
 show Canvas");
         Assert.Contains("[logic] ShopPutItemToSell {\"ItemUid\":2,\"Count\":3,\"NeedDiamond\":300}", server);
         Assert.Single(Regex.Matches(server, "ShopPutItemToSell"));
-        Assert.Contains("[logic] ShowShopItemList {\"Tp\":\"All\",\"MinStar\":0}", server);
+        Assert.Contains("[logic] ShowShopItemList {\"Tp\":\"All\",\"MinStar\":0}", server);   // 先选了 5 星：仍取全部，星级在本地筛
         Assert.Contains("[logic] ShopBuyItemFromShop {\"SellUid\":12}", server);
         Assert.Contains("[logic] ShopGetBackItemInSell {\"Uid\":[21]}", server);
         var shows = Shows(client);

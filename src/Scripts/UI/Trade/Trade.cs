@@ -42,15 +42,17 @@ public class Trade : MonoBehaviour
                 net.SendAndListen<LogicSer.ReqShowShopItemList, LogicSer.ResShowShopItemList>(LogicSer.MsgId.ShowShopItemList, (req) =>
                     {
                         req.Tp = LogicSer.TradeType.All;
-                        req.MinStar = starLimit;
+                        req.MinStar = 0;
                     }, (res) =>
                     {
                         shopList = res;
-                        UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
+                        if (loading != null) UIManager.GetInstance().StopCoroutine(loading);
+                        loading = UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
                     });
                 lastFunction = () =>
                 {
-                    UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
+                    if (loading != null) UIManager.GetInstance().StopCoroutine(loading);
+                    loading = UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
                 };
             }
         });
@@ -116,6 +118,7 @@ public class Trade : MonoBehaviour
     }
 
     LogicSer.ResShowShopItemList shopList;
+    Coroutine loading;
     IEnumerator LoadAllSellingList()
     {
         var close = false;
@@ -155,7 +158,7 @@ public class Trade : MonoBehaviour
                            btn.gameObject.SetActive(true);
                            btn.Btn(() =>
                            {
-                               net.SendAndListen<LogicSer.ReqShopBuyItemFromShop, LogicSer.ReqShopBuyItemFromShop>(LogicSer.MsgId.ShopBuyItemFromShop, (req) =>
+                               net.SendAndListen<LogicSer.ReqShopBuyItemFromShop, LogicSer.ResShopBuyItemFromShop>(LogicSer.MsgId.ShopBuyItemFromShop, (req) =>
                                {
                                    req.SellUid = bean.Id;
                                }, (_) =>
