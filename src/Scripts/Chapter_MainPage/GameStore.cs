@@ -42,8 +42,8 @@ public class GameStore : MonoBehaviour
             transform.Find("page/totalDiamond").gameObject.SetActive(val);
             if (val)
             {
-                manager.StopCoroutine(showDiamondCostPage());
-                manager.StartCoroutine(showDiamondCostPage());
+                if (costPage != null) manager.StopCoroutine(costPage);
+                costPage = manager.StartCoroutine(showDiamondCostPage());
             }
         });
         btnList.Find<Toggle>("1").isOn = true;
@@ -113,4 +113,5 @@ public class GameStore : MonoBehaviour
     }
 
     private Transform content;
+    private Coroutine costPage;
 }

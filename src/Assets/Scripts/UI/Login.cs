@@ -280,6 +280,7 @@ using UnityEngine.UI;
                 if (last != LoginService.GetInstance().bulletin)
                 {
                     bulletinBtn.SetOnRedDot();
+                    last = LoginService.GetInstance().bulletin;
                     PlayerCache.StoreInUnity("bulletin", LoginService.GetInstance().bulletin);
                 }
             });
