@@ -71,6 +71,7 @@ public class ChengHao : MonoBehaviour
                                 }
                                 onInfo = null;
                                 val.Used = false;
+                                OnEnable();
                             }, true);
                         });
                     }
@@ -91,6 +92,7 @@ public class ChengHao : MonoBehaviour
                                 }
                                 onInfo = val;
                                 val.Used = true;
+                                OnEnable();
                             }, true);
                         });
                     }
