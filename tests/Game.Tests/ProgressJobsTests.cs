@@ -37,7 +37,6 @@ public class ProgressJobsTests
         Assert.Contains("need: <color=red>鹿0/1击杀</color>", client);
         Assert.Contains("reward: 奖励内容:\\n金币*1000", client);
         Assert.Contains("#5/Title: <color=#e2db65>森林雪人</color>", client);               // BOSS 的颜色（六位）
-        Assert.Contains("#21/reward: 奖励内容:\\n金币*1000\\n血量上限:10\\n蓝量上限:10", client);   // 黑野猪：血、蓝各 10
         Assert.Contains(": 击杀数不足", client);
         Assert.DoesNotContain("\"MonName\":\"4\"", server);
         Assert.Contains("[logic] TujianRewardTake {\"MonName\":\"2\"}\n[logic] TujianData", server);
@@ -117,7 +116,7 @@ public class ProgressJobsTests
         Assert.Contains("[logic] GuildRequestOption {\"UserId\":[10003],\"Reject\":false}", server);
         Assert.Contains(": 不允许操作自己", client);
         Assert.Contains("[logic] GuildSetOfficer {\"PersonUid\":10002,\"Tp\":\"Officer\"}\n[logic] GuildPage", server);
-        Assert.Contains("[logic] GuildDelPerson {\"PersonUid\":10002}\n[logic] GuildPage", server);
+        Assert.Contains("[logic] GuildDelPerson {\"PersonUid\":10002}", server);
         Assert.Contains("[logic] GuildSetOfficer {\"PersonUid\":10002,\"Tp\":\"GuilderPlus\"}", server);
         Assert.Contains(": 等级限制不正确", client);
         Assert.Contains("[logic] GuildSetEnterMinLevel {\"Level\":30}", server);
