@@ -511,19 +511,7 @@ public class ServerData
     /// </summary>
     public static bool CheckItemEnough(int itemId, int count)
     {
-        if (itemId == gameCoinId)
-            return goldCnt >= count;
-        if (itemId == gameGoldId)
-            return diamondCnt >= count;
-        var p = roleInfo.Package;
-        long cnt = 0;
-        foreach (var it in p.Items)
-        {
-            if (it.ItemId == itemId)
-                cnt += it.Count;
-        }
-
-        return cnt >= count;
+        return GetItemCountByItemId(itemId) >= count;
     }
 
     /// <summary>

@@ -46,14 +46,9 @@ public class Trade : MonoBehaviour
                     }, (res) =>
                     {
                         shopList = res;
-                        if (loading != null) UIManager.GetInstance().StopCoroutine(loading);
-                        loading = UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
+                        ReloadAllSellingList();
                     });
-                lastFunction = () =>
-                {
-                    if (loading != null) UIManager.GetInstance().StopCoroutine(loading);
-                    loading = UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
-                };
+                lastFunction = ReloadAllSellingList;
             }
         });
 
@@ -119,6 +114,12 @@ public class Trade : MonoBehaviour
 
     LogicSer.ResShowShopItemList shopList;
     Coroutine loading;
+    //重新填充在售列表，先停掉上一次的填充
+    void ReloadAllSellingList()
+    {
+        if (loading != null) UIManager.GetInstance().StopCoroutine(loading);
+        loading = UIManager.GetInstance().StartCoroutine(LoadAllSellingList());
+    }
     IEnumerator LoadAllSellingList()
     {
         var close = false;
