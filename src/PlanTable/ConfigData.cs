@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using Mono.Data.Sqlite;
+using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 namespace PlanTable
 {
