@@ -10,7 +10,7 @@ namespace PlanTable
         public static void TujianShow()
         {
             Dictionary<int, ConfigBase> dataList = new Dictionary<int, ConfigBase>(168); // 总数量168
-            dataList.Add(1, (ConfigBase)new TujianShow()
+            dataList.Add(1, new TujianShow()
              {
                 Id = 1,
                 MonName = "2",
@@ -23,7 +23,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(2, (ConfigBase)new TujianShow()
+            dataList.Add(2, new TujianShow()
              {
                 Id = 2,
                 MonName = "4",
@@ -36,7 +36,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", }, // @@
              }
             );
-            dataList.Add(3, (ConfigBase)new TujianShow()
+            dataList.Add(3, new TujianShow()
              {
                 Id = 3,
                 MonName = "6",
@@ -49,7 +49,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", }, // @@
              }
             );
-            dataList.Add(4, (ConfigBase)new TujianShow()
+            dataList.Add(4, new TujianShow()
              {
                 Id = 4,
                 MonName = "10",
@@ -62,7 +62,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(5, (ConfigBase)new TujianShow()
+            dataList.Add(5, new TujianShow()
              {
                 Id = 5,
                 MonName = "10",
@@ -75,7 +75,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(6, (ConfigBase)new TujianShow()
+            dataList.Add(6, new TujianShow()
              {
                 Id = 6,
                 MonName = "16",
@@ -88,7 +88,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", }, // @@
              }
             );
-            dataList.Add(7, (ConfigBase)new TujianShow()
+            dataList.Add(7, new TujianShow()
              {
                 Id = 7,
                 MonName = "16",
@@ -101,7 +101,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", }, // @@
              }
             );
-            dataList.Add(8, (ConfigBase)new TujianShow()
+            dataList.Add(8, new TujianShow()
              {
                 Id = 8,
                 MonName = "20",
@@ -114,7 +114,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"4#1", }, // @@
              }
             );
-            dataList.Add(9, (ConfigBase)new TujianShow()
+            dataList.Add(9, new TujianShow()
              {
                 Id = 9,
                 MonName = "20",
@@ -127,7 +127,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"4#1", }, // @@
              }
             );
-            dataList.Add(10, (ConfigBase)new TujianShow()
+            dataList.Add(10, new TujianShow()
              {
                 Id = 10,
                 MonName = "26",
@@ -140,7 +140,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(11, (ConfigBase)new TujianShow()
+            dataList.Add(11, new TujianShow()
              {
                 Id = 11,
                 MonName = "26",
@@ -153,7 +153,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#8", "2#8", }, // @@
              }
             );
-            dataList.Add(12, (ConfigBase)new TujianShow()
+            dataList.Add(12, new TujianShow()
              {
                 Id = 12,
                 MonName = "28",
@@ -166,7 +166,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(13, (ConfigBase)new TujianShow()
+            dataList.Add(13, new TujianShow()
              {
                 Id = 13,
                 MonName = "28",
@@ -179,7 +179,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(14, (ConfigBase)new TujianShow()
+            dataList.Add(14, new TujianShow()
              {
                 Id = 14,
                 MonName = "30",
@@ -192,7 +192,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(15, (ConfigBase)new TujianShow()
+            dataList.Add(15, new TujianShow()
              {
                 Id = 15,
                 MonName = "30",
@@ -205,7 +205,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(16, (ConfigBase)new TujianShow()
+            dataList.Add(16, new TujianShow()
              {
                 Id = 16,
                 MonName = "34",
@@ -218,7 +218,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(17, (ConfigBase)new TujianShow()
+            dataList.Add(17, new TujianShow()
              {
                 Id = 17,
                 MonName = "34",
@@ -231,7 +231,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(18, (ConfigBase)new TujianShow()
+            dataList.Add(18, new TujianShow()
              {
                 Id = 18,
                 MonName = "38",
@@ -244,7 +244,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(19, (ConfigBase)new TujianShow()
+            dataList.Add(19, new TujianShow()
              {
                 Id = 19,
                 MonName = "38",
@@ -257,7 +257,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(20, (ConfigBase)new TujianShow()
+            dataList.Add(20, new TujianShow()
              {
                 Id = 20,
                 MonName = "40",
@@ -270,7 +270,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(21, (ConfigBase)new TujianShow()
+            dataList.Add(21, new TujianShow()
              {
                 Id = 21,
                 MonName = "40",
@@ -283,7 +283,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(22, (ConfigBase)new TujianShow()
+            dataList.Add(22, new TujianShow()
              {
                 Id = 22,
                 MonName = "46",
@@ -296,7 +296,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(23, (ConfigBase)new TujianShow()
+            dataList.Add(23, new TujianShow()
              {
                 Id = 23,
                 MonName = "46",
@@ -309,7 +309,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(24, (ConfigBase)new TujianShow()
+            dataList.Add(24, new TujianShow()
              {
                 Id = 24,
                 MonName = "46",
@@ -322,7 +322,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(25, (ConfigBase)new TujianShow()
+            dataList.Add(25, new TujianShow()
              {
                 Id = 25,
                 MonName = "46",
@@ -335,7 +335,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(26, (ConfigBase)new TujianShow()
+            dataList.Add(26, new TujianShow()
              {
                 Id = 26,
                 MonName = "46",
@@ -348,7 +348,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#25", "2#25", }, // @@
              }
             );
-            dataList.Add(27, (ConfigBase)new TujianShow()
+            dataList.Add(27, new TujianShow()
              {
                 Id = 27,
                 MonName = "46",
@@ -361,7 +361,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#30", "2#30", }, // @@
              }
             );
-            dataList.Add(28, (ConfigBase)new TujianShow()
+            dataList.Add(28, new TujianShow()
              {
                 Id = 28,
                 MonName = "46",
@@ -374,7 +374,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#35", "2#35", }, // @@
              }
             );
-            dataList.Add(29, (ConfigBase)new TujianShow()
+            dataList.Add(29, new TujianShow()
              {
                 Id = 29,
                 MonName = "46",
@@ -387,7 +387,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#40", "2#40", }, // @@
              }
             );
-            dataList.Add(30, (ConfigBase)new TujianShow()
+            dataList.Add(30, new TujianShow()
              {
                 Id = 30,
                 MonName = "46",
@@ -400,7 +400,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#45", "2#45", }, // @@
              }
             );
-            dataList.Add(31, (ConfigBase)new TujianShow()
+            dataList.Add(31, new TujianShow()
              {
                 Id = 31,
                 MonName = "46",
@@ -413,7 +413,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#50", "2#50", }, // @@
              }
             );
-            dataList.Add(32, (ConfigBase)new TujianShow()
+            dataList.Add(32, new TujianShow()
              {
                 Id = 32,
                 MonName = "48",
@@ -426,7 +426,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(33, (ConfigBase)new TujianShow()
+            dataList.Add(33, new TujianShow()
              {
                 Id = 33,
                 MonName = "48",
@@ -439,7 +439,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(34, (ConfigBase)new TujianShow()
+            dataList.Add(34, new TujianShow()
              {
                 Id = 34,
                 MonName = "48",
@@ -452,7 +452,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(35, (ConfigBase)new TujianShow()
+            dataList.Add(35, new TujianShow()
              {
                 Id = 35,
                 MonName = "48",
@@ -465,7 +465,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(36, (ConfigBase)new TujianShow()
+            dataList.Add(36, new TujianShow()
              {
                 Id = 36,
                 MonName = "48",
@@ -478,7 +478,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(37, (ConfigBase)new TujianShow()
+            dataList.Add(37, new TujianShow()
              {
                 Id = 37,
                 MonName = "48",
@@ -491,7 +491,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(38, (ConfigBase)new TujianShow()
+            dataList.Add(38, new TujianShow()
              {
                 Id = 38,
                 MonName = "48",
@@ -504,7 +504,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#2", }, // @@
              }
             );
-            dataList.Add(39, (ConfigBase)new TujianShow()
+            dataList.Add(39, new TujianShow()
              {
                 Id = 39,
                 MonName = "48",
@@ -517,7 +517,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#2", "4#2", }, // @@
              }
             );
-            dataList.Add(40, (ConfigBase)new TujianShow()
+            dataList.Add(40, new TujianShow()
              {
                 Id = 40,
                 MonName = "48",
@@ -530,7 +530,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#2", "4#2", }, // @@
              }
             );
-            dataList.Add(41, (ConfigBase)new TujianShow()
+            dataList.Add(41, new TujianShow()
              {
                 Id = 41,
                 MonName = "48",
@@ -543,7 +543,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#2", "4#3", }, // @@
              }
             );
-            dataList.Add(42, (ConfigBase)new TujianShow()
+            dataList.Add(42, new TujianShow()
              {
                 Id = 42,
                 MonName = "51",
@@ -556,7 +556,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(43, (ConfigBase)new TujianShow()
+            dataList.Add(43, new TujianShow()
              {
                 Id = 43,
                 MonName = "51",
@@ -569,7 +569,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(44, (ConfigBase)new TujianShow()
+            dataList.Add(44, new TujianShow()
              {
                 Id = 44,
                 MonName = "51",
@@ -582,7 +582,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(45, (ConfigBase)new TujianShow()
+            dataList.Add(45, new TujianShow()
              {
                 Id = 45,
                 MonName = "51",
@@ -595,7 +595,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#25", "2#25", }, // @@
              }
             );
-            dataList.Add(46, (ConfigBase)new TujianShow()
+            dataList.Add(46, new TujianShow()
              {
                 Id = 46,
                 MonName = "51",
@@ -608,7 +608,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#30", "2#30", }, // @@
              }
             );
-            dataList.Add(47, (ConfigBase)new TujianShow()
+            dataList.Add(47, new TujianShow()
              {
                 Id = 47,
                 MonName = "51",
@@ -621,7 +621,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#35", "2#35", }, // @@
              }
             );
-            dataList.Add(48, (ConfigBase)new TujianShow()
+            dataList.Add(48, new TujianShow()
              {
                 Id = 48,
                 MonName = "51",
@@ -634,7 +634,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#40", "2#40", }, // @@
              }
             );
-            dataList.Add(49, (ConfigBase)new TujianShow()
+            dataList.Add(49, new TujianShow()
              {
                 Id = 49,
                 MonName = "51",
@@ -647,7 +647,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#45", "2#45", }, // @@
              }
             );
-            dataList.Add(50, (ConfigBase)new TujianShow()
+            dataList.Add(50, new TujianShow()
              {
                 Id = 50,
                 MonName = "51",
@@ -660,7 +660,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#50", "2#50", }, // @@
              }
             );
-            dataList.Add(51, (ConfigBase)new TujianShow()
+            dataList.Add(51, new TujianShow()
              {
                 Id = 51,
                 MonName = "51",
@@ -673,7 +673,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#55", "2#55", }, // @@
              }
             );
-            dataList.Add(52, (ConfigBase)new TujianShow()
+            dataList.Add(52, new TujianShow()
              {
                 Id = 52,
                 MonName = "61",
@@ -686,7 +686,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#5", "2#5", }, // @@
              }
             );
-            dataList.Add(53, (ConfigBase)new TujianShow()
+            dataList.Add(53, new TujianShow()
              {
                 Id = 53,
                 MonName = "61",
@@ -699,7 +699,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(54, (ConfigBase)new TujianShow()
+            dataList.Add(54, new TujianShow()
              {
                 Id = 54,
                 MonName = "65",
@@ -712,7 +712,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(55, (ConfigBase)new TujianShow()
+            dataList.Add(55, new TujianShow()
              {
                 Id = 55,
                 MonName = "65",
@@ -725,7 +725,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(56, (ConfigBase)new TujianShow()
+            dataList.Add(56, new TujianShow()
              {
                 Id = 56,
                 MonName = "67",
@@ -738,7 +738,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(57, (ConfigBase)new TujianShow()
+            dataList.Add(57, new TujianShow()
              {
                 Id = 57,
                 MonName = "67",
@@ -751,7 +751,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(58, (ConfigBase)new TujianShow()
+            dataList.Add(58, new TujianShow()
              {
                 Id = 58,
                 MonName = "77",
@@ -764,7 +764,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(59, (ConfigBase)new TujianShow()
+            dataList.Add(59, new TujianShow()
              {
                 Id = 59,
                 MonName = "77",
@@ -777,7 +777,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(60, (ConfigBase)new TujianShow()
+            dataList.Add(60, new TujianShow()
              {
                 Id = 60,
                 MonName = "81",
@@ -790,7 +790,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(61, (ConfigBase)new TujianShow()
+            dataList.Add(61, new TujianShow()
              {
                 Id = 61,
                 MonName = "81",
@@ -803,7 +803,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(62, (ConfigBase)new TujianShow()
+            dataList.Add(62, new TujianShow()
              {
                 Id = 62,
                 MonName = "85",
@@ -816,7 +816,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(63, (ConfigBase)new TujianShow()
+            dataList.Add(63, new TujianShow()
              {
                 Id = 63,
                 MonName = "85",
@@ -829,7 +829,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(64, (ConfigBase)new TujianShow()
+            dataList.Add(64, new TujianShow()
              {
                 Id = 64,
                 MonName = "95",
@@ -842,7 +842,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(65, (ConfigBase)new TujianShow()
+            dataList.Add(65, new TujianShow()
              {
                 Id = 65,
                 MonName = "95",
@@ -855,7 +855,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(66, (ConfigBase)new TujianShow()
+            dataList.Add(66, new TujianShow()
              {
                 Id = 66,
                 MonName = "95",
@@ -868,7 +868,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(67, (ConfigBase)new TujianShow()
+            dataList.Add(67, new TujianShow()
              {
                 Id = 67,
                 MonName = "95",
@@ -881,7 +881,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#25", "2#25", }, // @@
              }
             );
-            dataList.Add(68, (ConfigBase)new TujianShow()
+            dataList.Add(68, new TujianShow()
              {
                 Id = 68,
                 MonName = "95",
@@ -894,7 +894,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#30", "2#30", }, // @@
              }
             );
-            dataList.Add(69, (ConfigBase)new TujianShow()
+            dataList.Add(69, new TujianShow()
              {
                 Id = 69,
                 MonName = "97",
@@ -907,7 +907,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(70, (ConfigBase)new TujianShow()
+            dataList.Add(70, new TujianShow()
              {
                 Id = 70,
                 MonName = "97",
@@ -920,7 +920,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(71, (ConfigBase)new TujianShow()
+            dataList.Add(71, new TujianShow()
              {
                 Id = 71,
                 MonName = "97",
@@ -933,7 +933,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(72, (ConfigBase)new TujianShow()
+            dataList.Add(72, new TujianShow()
              {
                 Id = 72,
                 MonName = "97",
@@ -946,7 +946,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(73, (ConfigBase)new TujianShow()
+            dataList.Add(73, new TujianShow()
              {
                 Id = 73,
                 MonName = "97",
@@ -959,7 +959,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(74, (ConfigBase)new TujianShow()
+            dataList.Add(74, new TujianShow()
              {
                 Id = 74,
                 MonName = "101",
@@ -972,7 +972,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(75, (ConfigBase)new TujianShow()
+            dataList.Add(75, new TujianShow()
              {
                 Id = 75,
                 MonName = "101",
@@ -985,7 +985,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(76, (ConfigBase)new TujianShow()
+            dataList.Add(76, new TujianShow()
              {
                 Id = 76,
                 MonName = "101",
@@ -998,7 +998,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(77, (ConfigBase)new TujianShow()
+            dataList.Add(77, new TujianShow()
              {
                 Id = 77,
                 MonName = "101",
@@ -1011,7 +1011,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(78, (ConfigBase)new TujianShow()
+            dataList.Add(78, new TujianShow()
              {
                 Id = 78,
                 MonName = "101",
@@ -1024,7 +1024,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(79, (ConfigBase)new TujianShow()
+            dataList.Add(79, new TujianShow()
              {
                 Id = 79,
                 MonName = "109",
@@ -1037,7 +1037,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(80, (ConfigBase)new TujianShow()
+            dataList.Add(80, new TujianShow()
              {
                 Id = 80,
                 MonName = "109",
@@ -1050,7 +1050,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(81, (ConfigBase)new TujianShow()
+            dataList.Add(81, new TujianShow()
              {
                 Id = 81,
                 MonName = "109",
@@ -1063,7 +1063,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(82, (ConfigBase)new TujianShow()
+            dataList.Add(82, new TujianShow()
              {
                 Id = 82,
                 MonName = "113",
@@ -1076,7 +1076,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#0", "4#1", }, // @@
              }
             );
-            dataList.Add(83, (ConfigBase)new TujianShow()
+            dataList.Add(83, new TujianShow()
              {
                 Id = 83,
                 MonName = "113",
@@ -1089,7 +1089,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(84, (ConfigBase)new TujianShow()
+            dataList.Add(84, new TujianShow()
              {
                 Id = 84,
                 MonName = "113",
@@ -1102,7 +1102,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#2", }, // @@
              }
             );
-            dataList.Add(85, (ConfigBase)new TujianShow()
+            dataList.Add(85, new TujianShow()
              {
                 Id = 85,
                 MonName = "117",
@@ -1115,7 +1115,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(86, (ConfigBase)new TujianShow()
+            dataList.Add(86, new TujianShow()
              {
                 Id = 86,
                 MonName = "117",
@@ -1128,7 +1128,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(87, (ConfigBase)new TujianShow()
+            dataList.Add(87, new TujianShow()
              {
                 Id = 87,
                 MonName = "117",
@@ -1141,7 +1141,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(88, (ConfigBase)new TujianShow()
+            dataList.Add(88, new TujianShow()
              {
                 Id = 88,
                 MonName = "125",
@@ -1154,7 +1154,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(89, (ConfigBase)new TujianShow()
+            dataList.Add(89, new TujianShow()
              {
                 Id = 89,
                 MonName = "125",
@@ -1167,7 +1167,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(90, (ConfigBase)new TujianShow()
+            dataList.Add(90, new TujianShow()
              {
                 Id = 90,
                 MonName = "125",
@@ -1180,7 +1180,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(91, (ConfigBase)new TujianShow()
+            dataList.Add(91, new TujianShow()
              {
                 Id = 91,
                 MonName = "127",
@@ -1193,7 +1193,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(92, (ConfigBase)new TujianShow()
+            dataList.Add(92, new TujianShow()
              {
                 Id = 92,
                 MonName = "127",
@@ -1206,7 +1206,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(93, (ConfigBase)new TujianShow()
+            dataList.Add(93, new TujianShow()
              {
                 Id = 93,
                 MonName = "127",
@@ -1219,7 +1219,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#2", }, // @@
              }
             );
-            dataList.Add(94, (ConfigBase)new TujianShow()
+            dataList.Add(94, new TujianShow()
              {
                 Id = 94,
                 MonName = "129",
@@ -1232,7 +1232,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(95, (ConfigBase)new TujianShow()
+            dataList.Add(95, new TujianShow()
              {
                 Id = 95,
                 MonName = "129",
@@ -1245,7 +1245,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(96, (ConfigBase)new TujianShow()
+            dataList.Add(96, new TujianShow()
              {
                 Id = 96,
                 MonName = "129",
@@ -1258,7 +1258,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(97, (ConfigBase)new TujianShow()
+            dataList.Add(97, new TujianShow()
              {
                 Id = 97,
                 MonName = "133",
@@ -1271,7 +1271,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(98, (ConfigBase)new TujianShow()
+            dataList.Add(98, new TujianShow()
              {
                 Id = 98,
                 MonName = "133",
@@ -1284,7 +1284,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(99, (ConfigBase)new TujianShow()
+            dataList.Add(99, new TujianShow()
              {
                 Id = 99,
                 MonName = "133",
@@ -1297,7 +1297,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(100, (ConfigBase)new TujianShow()
+            dataList.Add(100, new TujianShow()
              {
                 Id = 100,
                 MonName = "137",
@@ -1310,7 +1310,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(101, (ConfigBase)new TujianShow()
+            dataList.Add(101, new TujianShow()
              {
                 Id = 101,
                 MonName = "137",
@@ -1323,7 +1323,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(102, (ConfigBase)new TujianShow()
+            dataList.Add(102, new TujianShow()
              {
                 Id = 102,
                 MonName = "137",
@@ -1336,7 +1336,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(103, (ConfigBase)new TujianShow()
+            dataList.Add(103, new TujianShow()
              {
                 Id = 103,
                 MonName = "139",
@@ -1349,7 +1349,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(104, (ConfigBase)new TujianShow()
+            dataList.Add(104, new TujianShow()
              {
                 Id = 104,
                 MonName = "139",
@@ -1362,7 +1362,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(105, (ConfigBase)new TujianShow()
+            dataList.Add(105, new TujianShow()
              {
                 Id = 105,
                 MonName = "139",
@@ -1375,7 +1375,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(106, (ConfigBase)new TujianShow()
+            dataList.Add(106, new TujianShow()
              {
                 Id = 106,
                 MonName = "141",
@@ -1388,7 +1388,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(107, (ConfigBase)new TujianShow()
+            dataList.Add(107, new TujianShow()
              {
                 Id = 107,
                 MonName = "141",
@@ -1401,7 +1401,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(108, (ConfigBase)new TujianShow()
+            dataList.Add(108, new TujianShow()
              {
                 Id = 108,
                 MonName = "141",
@@ -1414,7 +1414,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(109, (ConfigBase)new TujianShow()
+            dataList.Add(109, new TujianShow()
              {
                 Id = 109,
                 MonName = "143",
@@ -1427,7 +1427,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(110, (ConfigBase)new TujianShow()
+            dataList.Add(110, new TujianShow()
              {
                 Id = 110,
                 MonName = "143",
@@ -1440,7 +1440,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(111, (ConfigBase)new TujianShow()
+            dataList.Add(111, new TujianShow()
              {
                 Id = 111,
                 MonName = "143",
@@ -1453,7 +1453,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(112, (ConfigBase)new TujianShow()
+            dataList.Add(112, new TujianShow()
              {
                 Id = 112,
                 MonName = "145",
@@ -1466,7 +1466,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(113, (ConfigBase)new TujianShow()
+            dataList.Add(113, new TujianShow()
              {
                 Id = 113,
                 MonName = "145",
@@ -1479,7 +1479,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(114, (ConfigBase)new TujianShow()
+            dataList.Add(114, new TujianShow()
              {
                 Id = 114,
                 MonName = "145",
@@ -1492,7 +1492,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(115, (ConfigBase)new TujianShow()
+            dataList.Add(115, new TujianShow()
              {
                 Id = 115,
                 MonName = "147",
@@ -1505,7 +1505,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(116, (ConfigBase)new TujianShow()
+            dataList.Add(116, new TujianShow()
              {
                 Id = 116,
                 MonName = "147",
@@ -1518,7 +1518,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(117, (ConfigBase)new TujianShow()
+            dataList.Add(117, new TujianShow()
              {
                 Id = 117,
                 MonName = "147",
@@ -1531,7 +1531,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(118, (ConfigBase)new TujianShow()
+            dataList.Add(118, new TujianShow()
              {
                 Id = 118,
                 MonName = "149",
@@ -1544,7 +1544,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(119, (ConfigBase)new TujianShow()
+            dataList.Add(119, new TujianShow()
              {
                 Id = 119,
                 MonName = "149",
@@ -1557,7 +1557,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(120, (ConfigBase)new TujianShow()
+            dataList.Add(120, new TujianShow()
              {
                 Id = 120,
                 MonName = "149",
@@ -1570,7 +1570,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(121, (ConfigBase)new TujianShow()
+            dataList.Add(121, new TujianShow()
              {
                 Id = 121,
                 MonName = "151",
@@ -1583,7 +1583,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(122, (ConfigBase)new TujianShow()
+            dataList.Add(122, new TujianShow()
              {
                 Id = 122,
                 MonName = "151",
@@ -1596,7 +1596,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(123, (ConfigBase)new TujianShow()
+            dataList.Add(123, new TujianShow()
              {
                 Id = 123,
                 MonName = "151",
@@ -1609,7 +1609,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(124, (ConfigBase)new TujianShow()
+            dataList.Add(124, new TujianShow()
              {
                 Id = 124,
                 MonName = "153",
@@ -1622,7 +1622,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(125, (ConfigBase)new TujianShow()
+            dataList.Add(125, new TujianShow()
              {
                 Id = 125,
                 MonName = "153",
@@ -1635,7 +1635,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(126, (ConfigBase)new TujianShow()
+            dataList.Add(126, new TujianShow()
              {
                 Id = 126,
                 MonName = "153",
@@ -1648,7 +1648,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(127, (ConfigBase)new TujianShow()
+            dataList.Add(127, new TujianShow()
              {
                 Id = 127,
                 MonName = "155",
@@ -1661,7 +1661,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(128, (ConfigBase)new TujianShow()
+            dataList.Add(128, new TujianShow()
              {
                 Id = 128,
                 MonName = "155",
@@ -1674,7 +1674,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(129, (ConfigBase)new TujianShow()
+            dataList.Add(129, new TujianShow()
              {
                 Id = 129,
                 MonName = "155",
@@ -1687,7 +1687,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(130, (ConfigBase)new TujianShow()
+            dataList.Add(130, new TujianShow()
              {
                 Id = 130,
                 MonName = "157",
@@ -1700,7 +1700,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(131, (ConfigBase)new TujianShow()
+            dataList.Add(131, new TujianShow()
              {
                 Id = 131,
                 MonName = "157",
@@ -1713,7 +1713,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(132, (ConfigBase)new TujianShow()
+            dataList.Add(132, new TujianShow()
              {
                 Id = 132,
                 MonName = "157",
@@ -1726,7 +1726,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(133, (ConfigBase)new TujianShow()
+            dataList.Add(133, new TujianShow()
              {
                 Id = 133,
                 MonName = "159",
@@ -1739,7 +1739,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(134, (ConfigBase)new TujianShow()
+            dataList.Add(134, new TujianShow()
              {
                 Id = 134,
                 MonName = "159",
@@ -1752,7 +1752,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(135, (ConfigBase)new TujianShow()
+            dataList.Add(135, new TujianShow()
              {
                 Id = 135,
                 MonName = "159",
@@ -1765,7 +1765,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(136, (ConfigBase)new TujianShow()
+            dataList.Add(136, new TujianShow()
              {
                 Id = 136,
                 MonName = "161",
@@ -1778,7 +1778,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(137, (ConfigBase)new TujianShow()
+            dataList.Add(137, new TujianShow()
              {
                 Id = 137,
                 MonName = "161",
@@ -1791,7 +1791,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(138, (ConfigBase)new TujianShow()
+            dataList.Add(138, new TujianShow()
              {
                 Id = 138,
                 MonName = "161",
@@ -1804,7 +1804,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(139, (ConfigBase)new TujianShow()
+            dataList.Add(139, new TujianShow()
              {
                 Id = 139,
                 MonName = "163",
@@ -1817,7 +1817,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(140, (ConfigBase)new TujianShow()
+            dataList.Add(140, new TujianShow()
              {
                 Id = 140,
                 MonName = "163",
@@ -1830,7 +1830,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(141, (ConfigBase)new TujianShow()
+            dataList.Add(141, new TujianShow()
              {
                 Id = 141,
                 MonName = "163",
@@ -1843,7 +1843,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(142, (ConfigBase)new TujianShow()
+            dataList.Add(142, new TujianShow()
              {
                 Id = 142,
                 MonName = "165",
@@ -1856,7 +1856,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(143, (ConfigBase)new TujianShow()
+            dataList.Add(143, new TujianShow()
              {
                 Id = 143,
                 MonName = "165",
@@ -1869,7 +1869,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(144, (ConfigBase)new TujianShow()
+            dataList.Add(144, new TujianShow()
              {
                 Id = 144,
                 MonName = "165",
@@ -1882,7 +1882,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(145, (ConfigBase)new TujianShow()
+            dataList.Add(145, new TujianShow()
              {
                 Id = 145,
                 MonName = "167",
@@ -1895,7 +1895,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(146, (ConfigBase)new TujianShow()
+            dataList.Add(146, new TujianShow()
              {
                 Id = 146,
                 MonName = "167",
@@ -1908,7 +1908,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#2", }, // @@
              }
             );
-            dataList.Add(147, (ConfigBase)new TujianShow()
+            dataList.Add(147, new TujianShow()
              {
                 Id = 147,
                 MonName = "167",
@@ -1921,7 +1921,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#2", "4#1", }, // @@
              }
             );
-            dataList.Add(148, (ConfigBase)new TujianShow()
+            dataList.Add(148, new TujianShow()
              {
                 Id = 148,
                 MonName = "169",
@@ -1934,7 +1934,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(149, (ConfigBase)new TujianShow()
+            dataList.Add(149, new TujianShow()
              {
                 Id = 149,
                 MonName = "169",
@@ -1947,7 +1947,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(150, (ConfigBase)new TujianShow()
+            dataList.Add(150, new TujianShow()
              {
                 Id = 150,
                 MonName = "169",
@@ -1960,7 +1960,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(151, (ConfigBase)new TujianShow()
+            dataList.Add(151, new TujianShow()
              {
                 Id = 151,
                 MonName = "171",
@@ -1973,7 +1973,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(152, (ConfigBase)new TujianShow()
+            dataList.Add(152, new TujianShow()
              {
                 Id = 152,
                 MonName = "171",
@@ -1986,7 +1986,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(153, (ConfigBase)new TujianShow()
+            dataList.Add(153, new TujianShow()
              {
                 Id = 153,
                 MonName = "171",
@@ -1999,7 +1999,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(154, (ConfigBase)new TujianShow()
+            dataList.Add(154, new TujianShow()
              {
                 Id = 154,
                 MonName = "173",
@@ -2012,7 +2012,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(155, (ConfigBase)new TujianShow()
+            dataList.Add(155, new TujianShow()
              {
                 Id = 155,
                 MonName = "173",
@@ -2025,7 +2025,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(156, (ConfigBase)new TujianShow()
+            dataList.Add(156, new TujianShow()
              {
                 Id = 156,
                 MonName = "173",
@@ -2038,7 +2038,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(157, (ConfigBase)new TujianShow()
+            dataList.Add(157, new TujianShow()
              {
                 Id = 157,
                 MonName = "175",
@@ -2051,7 +2051,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#10", "2#10", }, // @@
              }
             );
-            dataList.Add(158, (ConfigBase)new TujianShow()
+            dataList.Add(158, new TujianShow()
              {
                 Id = 158,
                 MonName = "175",
@@ -2064,7 +2064,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#15", "2#15", }, // @@
              }
             );
-            dataList.Add(159, (ConfigBase)new TujianShow()
+            dataList.Add(159, new TujianShow()
              {
                 Id = 159,
                 MonName = "175",
@@ -2077,7 +2077,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"1#20", "2#20", }, // @@
              }
             );
-            dataList.Add(160, (ConfigBase)new TujianShow()
+            dataList.Add(160, new TujianShow()
              {
                 Id = 160,
                 MonName = "177",
@@ -2090,7 +2090,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#1", }, // @@
              }
             );
-            dataList.Add(161, (ConfigBase)new TujianShow()
+            dataList.Add(161, new TujianShow()
              {
                 Id = 161,
                 MonName = "177",
@@ -2103,7 +2103,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#1", "6#2", }, // @@
              }
             );
-            dataList.Add(162, (ConfigBase)new TujianShow()
+            dataList.Add(162, new TujianShow()
              {
                 Id = 162,
                 MonName = "177",
@@ -2116,7 +2116,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"5#2", "6#1", }, // @@
              }
             );
-            dataList.Add(163, (ConfigBase)new TujianShow()
+            dataList.Add(163, new TujianShow()
              {
                 Id = 163,
                 MonName = "179",
@@ -2129,7 +2129,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#1", }, // @@
              }
             );
-            dataList.Add(164, (ConfigBase)new TujianShow()
+            dataList.Add(164, new TujianShow()
              {
                 Id = 164,
                 MonName = "179",
@@ -2142,7 +2142,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#1", "4#2", }, // @@
              }
             );
-            dataList.Add(165, (ConfigBase)new TujianShow()
+            dataList.Add(165, new TujianShow()
              {
                 Id = 165,
                 MonName = "179",
@@ -2155,7 +2155,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"3#2", "4#1", }, // @@
              }
             );
-            dataList.Add(166, (ConfigBase)new TujianShow()
+            dataList.Add(166, new TujianShow()
              {
                 Id = 166,
                 MonName = "181",
@@ -2168,7 +2168,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(167, (ConfigBase)new TujianShow()
+            dataList.Add(167, new TujianShow()
              {
                 Id = 167,
                 MonName = "181",
@@ -2181,7 +2181,7 @@ namespace PlanTable
                 RewardAttribute = new List<string>(){"7#1", "8#1", }, // @@
              }
             );
-            dataList.Add(168, (ConfigBase)new TujianShow()
+            dataList.Add(168, new TujianShow()
              {
                 Id = 168,
                 MonName = "181",
