@@ -21,11 +21,11 @@ namespace PlanTable
         {
             if (instance == null)
             {
-                long b = UtilsExtend.CurTimeOfMills();
+                long startTime = UtilsExtend.CurTimeOfMills();
                 instance = new ConfigManager();
                 instance.Init();
                 Log.Error("load config");
-                Debug.LogError(UtilsExtend.CurTimeOfMills() - b);
+                Debug.LogError(UtilsExtend.CurTimeOfMills() - startTime);
 
             }
             return instance;
