@@ -144,8 +144,8 @@ public class SocketTcp
     /// <summary>
     /// 掉线重连
     /// </summary>
-    public void Reconnect(Action connted = null)
-     => netSupport.Reconnect(connted);
+    public void Reconnect(Action connected = null)
+     => netSupport.Reconnect(connected);
 
 
     /// <summary>

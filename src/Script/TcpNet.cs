@@ -66,11 +66,11 @@ public class TcpNet
         }
     }
 
-    public void Reconnect(Action connted = null)
+    public void Reconnect(Action connected = null)
     {
         lock (sendLock) { client?.Close(); client = null; stream = null; }
         closed = false;
-        Connect(connted);
+        Connect(connected);
     }
 
     public void CloseAll()
