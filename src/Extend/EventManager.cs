@@ -7,7 +7,7 @@ public class EventManager
 
     private static readonly Dictionary<string, MyEvent> _eventDict = new Dictionary<string, MyEvent>();
 
-    private static readonly Dictionary<string, List<Action<object>>> _selfEvet = new Dictionary<string, List<Action<object>>>();
+    private static readonly Dictionary<string, List<Action<object>>> _selfEvent = new Dictionary<string, List<Action<object>>>();
 
     private EventManager()
     { }
@@ -93,7 +93,7 @@ public class EventManager
 
     public void InvokeType<T>(string eventType, T t)
     {
-        if (!_selfEvet.TryGetValue(eventType, out var list))
+        if (!_selfEvent.TryGetValue(eventType, out var list))
             return;
         foreach (var action in list.ToArray())
         {
@@ -106,20 +106,20 @@ public class EventManager
     /// </summary>
     public void AddType(string eventType, Action<object> listener)
     {
-        if (_selfEvet.TryGetValue(eventType, out var list))
+        if (_selfEvent.TryGetValue(eventType, out var list))
         {
             list.Add(listener);
         }
         else
         {
             list = new List<Action<object>>() { listener };
-            _selfEvet[eventType] = list;
+            _selfEvent[eventType] = list;
         }
     }
 
     public void ClearType(string eventType)
     {
-        _selfEvet.Remove(eventType);
+        _selfEvent.Remove(eventType);
     }
 
 }
