@@ -183,7 +183,7 @@ public class UIManager : MonoBehaviour
 
     int loadingCnt;
     int completeCnt;
-    Action completLoading;
+    Action completeLoading;
     private void PlusPlusLoadingCnt()
     {
         loadingCnt++;
@@ -196,8 +196,8 @@ public class UIManager : MonoBehaviour
         load.DOFillAmount(completeCnt /(float)( loadingCnt + 5), 0.2f);
         if (loadingCnt <= completeCnt)
         {
-            completLoading?.Invoke();
-            completLoading = null;
+            completeLoading?.Invoke();
+            completeLoading = null;
             completeCnt = 0;
             loadingCnt = 0;
         }
@@ -263,7 +263,7 @@ public class UIManager : MonoBehaviour
             CompleteOneLoading();
         });
         //离线时间奖励
-        completLoading =() =>
+        completeLoading =() =>
         {
             BattleInstance.GetBattleInstance().StartBattle();
             logic.EnterGame(() =>
