@@ -31,9 +31,9 @@ public class RootMark : MonoBehaviour
         //相对坐标轴 a = 边b的坐标 - 边c的坐标,得坐标后，在tan
         var radian = Mathf.Atan2(endPoint.y - startPoint.y, endPoint.x - startPoint.x);
         //转成角度
-        var euage = radian * 180 / Mathf.PI;
+        var angle = radian * 180 / Mathf.PI;
 
-        transform.localRotation = Quaternion.Euler(new Vector3(0, 0, euage));
-        transform.GetChild(0).localRotation = Quaternion.Euler(new Vector3(0, 0, -euage));
+        transform.localRotation = Quaternion.Euler(new Vector3(0, 0, angle));
+        transform.GetChild(0).localRotation = Quaternion.Euler(new Vector3(0, 0, -angle));
     }
 }
