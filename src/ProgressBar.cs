@@ -30,7 +30,7 @@ public class ProgressBar : MonoBehaviour
         var cur = UtilsExtend.CurTimeOfSeconds();
         this.line.transform.WaitForSeconds(sec).OnUpdate(() =>
         {
-            var s = (long) sec - UtilsExtend.CurTimeOfSeconds() + cur;
+            var s = sec - UtilsExtend.CurTimeOfSeconds() + cur;
             this.line.text = $"剩余{s}秒后{line}";
             if (s <= 0)
                 this.line.transform.DOKill(true);

@@ -122,7 +122,7 @@ public class TipsNode : MonoBehaviour
 
         Utils.Find<Text>(loadingNode, "msg").text = tips;
 
-        openLoadingTask = UIManager.NewTask((500), openLoading);
+        openLoadingTask = UIManager.NewTask(500, openLoading);
 
         titleText.gameObject.SetActive(false);
         pageNode.SetActive(false);
