@@ -75,15 +75,15 @@ public class TopUI : MonoBehaviour
     }
 
 
-    public void SetGoldRateVal(float text)
+    public void SetGoldRateVal(float perMinute)
     {
-        long val = (long) text;
+        long val = (long) perMinute;
         goldRateText.text = "金币:" + val.NumShow() + "/分钟";
     }
 
-    public void SetExpRateVal(float text)
+    public void SetExpRateVal(float perMinute)
     {
-        long val = (long) text;
+        long val = (long) perMinute;
         expRateText.text = "经验:" + val.NumShow() + "/分钟";
     }
 
