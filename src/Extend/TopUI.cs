@@ -101,10 +101,8 @@ public class TopUI : MonoBehaviour
 
     public void SetHpMp(int hp, int maxHp, int mp, int maxMp)
     {
-        var hpVal_ = hp * 1.0f / maxHp;
-        var mpVal_ = mp * 1.0f / maxMp;
-        hpBar.DOFillAmount(hpVal_, 0.2f);
-        mpBar.DOFillAmount(mpVal_, 0.2f);
+        hpBar.DOFillAmount(hp * 1.0f / maxHp, 0.2f);
+        mpBar.DOFillAmount(mp * 1.0f / maxMp, 0.2f);
         this.hpVal.text = $"{hp}";
         this.mpVal.text = $"{mp}";
     }
