@@ -33,7 +33,7 @@ public class TipsManager {
         var scene = SceneManager.GetActiveScene().name;
         if (scene == curScene)
             return;
-        myNode.Clear();
+        nodePool.Clear();
         curScene = scene;
     }
 
@@ -69,16 +69,16 @@ public class TipsManager {
             });
     }
 
-    private static Queue<TipsNode> myNode = new Queue<TipsNode>();
+    private static Queue<TipsNode> nodePool = new Queue<TipsNode>();
 
     public void ReturnNode(TipsNode node) {
-        myNode.Enqueue(node);
+        nodePool.Enqueue(node);
     }
 
     private TipsNode getNode() {
         TipsNode node;
-        if (myNode.Count > 0) {
-            node = myNode.Dequeue();
+        if (nodePool.Count > 0) {
+            node = nodePool.Dequeue();
         }
         else {
             node = GameObject.Instantiate(tipsPrefab, UIManager.GetInstance().transform).gameObject
