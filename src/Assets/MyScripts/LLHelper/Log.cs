@@ -19,10 +19,10 @@ public static class Log
             }
         }
     }
-    public static void Debug(this object val, params object[] error)
+    public static void Debug(this object val, params object[] more)
     {
-        if (error.Length>0)
-            Debugs(new[] { val }.Concat(error).ToArray());
+        if (more.Length>0)
+            Debugs(new[] { val }.Concat(more).ToArray());
         else
             Debugs(val);
     }
@@ -36,10 +36,10 @@ public static class Log
             }
         }
     }
-    public static void Warning(this object val, params object[] error)
+    public static void Warning(this object val, params object[] more)
     {
-        if (error.Length > 0)
-            Warnings(new[] { val }.Concat(error).ToArray());
+        if (more.Length > 0)
+            Warnings(new[] { val }.Concat(more).ToArray());
         else
             Warnings(val);
     }
