@@ -109,9 +109,9 @@ public class SkillSlot : MonoBehaviour
 
                                 info.SkillId = lvCnf.Id;
                                 Show(info);
-                                var _ui = UIManager.GetUI<SkillPage>(UIManager.UIType.SkillPage);
-                                _ui.loadPosList();
-                                _ui.flashSkillList();
+                                var skillPage = UIManager.GetUI<SkillPage>(UIManager.UIType.SkillPage);
+                                skillPage.loadPosList();
+                                skillPage.flashSkillList();
                                 "升级成功".Fly();
                             }, true);
                     }, () => { });
@@ -141,11 +141,11 @@ public class SkillSlot : MonoBehaviour
                 return posSkill.OnPosSkill;
         }
 
-        var nV = new PosSkill()
+        var newPosSkill = new PosSkill()
         {
             PosIndexNumber = role.PosIndexNumber,
         };
-        role.OnPosSkill.Add(nV);
-        return nV.OnPosSkill;
+        role.OnPosSkill.Add(newPosSkill);
+        return newPosSkill.OnPosSkill;
     }
 }
