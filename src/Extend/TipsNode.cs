@@ -261,10 +261,9 @@ public class TipsNode : MonoBehaviour
                     {
                         var slot = child.GetComponent<ItemSlot>();
                         slot.Show(item);
-                        var tmp = item;
                         child.Btn(() =>
                         {
-                            selectItem = tmp;
+                            selectItem = item;
 
                             lastSlot?.SetCheck(false);
                             lastSlot = slot;
