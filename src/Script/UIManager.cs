@@ -410,10 +410,10 @@ public class UIManager : MonoBehaviour
         #region GamePlay
         ResourcesLoader.LoadPrefab("gamePlay/GamePlay", (ui) =>
         {
-            var tmpOBJ = Instantiate(ui, uiGroup);
+            var gamePlay = Instantiate(ui, uiGroup);
 
              var toggle = Find<Toggle>(btnGroup, "missionBtn");
-            SetUI(tmpOBJ, UIType.GamePlay);
+            SetUI(gamePlay, UIType.GamePlay);
             EventManager.Singleton.Add(EType.NewMail_Received, () =>
             {
                 toggle.transform.SetOnRedDot();
@@ -435,7 +435,7 @@ public class UIManager : MonoBehaviour
                 if (on)
                 {
                     OpenPanel(UIType.GamePlay);
-                    tmpOBJ.SetActive(true);
+                    gamePlay.SetActive(true);
                     net.SendAndListen<ReqGameInstanceData, ResGameInstanceData>(MsgId.GameInstanceData, (res) =>
                     {
                         EventManager.Singleton.Invoke("副本刷新");
