@@ -16,14 +16,14 @@ public class Floating : MonoBehaviour
 
     void Start()
     {
-        var ab = Random.Range(0, 10);
-        var s = Random.Range(0, 2f);
+        var offset = Random.Range(0, 10);
+        var extraTime = Random.Range(0, 2f);
         if(x)
-            ax = transform.DOLocalMoveX(transform.localPosition.x + gap + ab, time + s).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
+            ax = transform.DOLocalMoveX(transform.localPosition.x + gap + offset, time + extraTime).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
         if(y)
-            ay = transform.DOLocalMoveY(transform.localPosition.y + gap + ab, time + s).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
+            ay = transform.DOLocalMoveY(transform.localPosition.y + gap + offset, time + extraTime).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
         if(z)
-            az = transform.DOLocalMoveZ(transform.localPosition.z + gap + ab, time + s).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
+            az = transform.DOLocalMoveZ(transform.localPosition.z + gap + offset, time + extraTime).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
     }
 
     private void OnEnable()
