@@ -183,7 +183,7 @@ public class UIManager : MonoBehaviour
 
     int loadingCnt;
     int completeCnt;
-    Action completLoading;
+    Action completeLoading;
     private void PlusPlusLoadingCnt()
     {
         loadingCnt++;
@@ -196,8 +196,8 @@ public class UIManager : MonoBehaviour
         load.DOFillAmount(completeCnt /(float)( loadingCnt + 5), 0.2f);
         if (loadingCnt <= completeCnt)
         {
-            completLoading?.Invoke();
-            completLoading = null;
+            completeLoading?.Invoke();
+            completeLoading = null;
             completeCnt = 0;
             loadingCnt = 0;
         }
@@ -263,7 +263,7 @@ public class UIManager : MonoBehaviour
             CompleteOneLoading();
         });
         //离线时间奖励
-        completLoading =() =>
+        completeLoading =() =>
         {
             BattleInstance.GetBattleInstance().StartBattle();
             logic.EnterGame(() =>
@@ -410,10 +410,10 @@ public class UIManager : MonoBehaviour
         #region GamePlay
         ResourcesLoader.LoadPrefab("gamePlay/GamePlay", (ui) =>
         {
-            var tmpOBJ = Instantiate(ui, uiGroup);
+            var gamePlay = Instantiate(ui, uiGroup);
 
              var toggle = Find<Toggle>(btnGroup, "missionBtn");
-            SetUI(tmpOBJ, UIType.GamePlay);
+            SetUI(gamePlay, UIType.GamePlay);
             EventManager.Singleton.Add(EType.NewMail_Received, () =>
             {
                 toggle.transform.SetOnRedDot();
@@ -435,7 +435,7 @@ public class UIManager : MonoBehaviour
                 if (on)
                 {
                     OpenPanel(UIType.GamePlay);
-                    tmpOBJ.SetActive(true);
+                    gamePlay.SetActive(true);
                     net.SendAndListen<ReqGameInstanceData, ResGameInstanceData>(MsgId.GameInstanceData, (res) =>
                     {
                         EventManager.Singleton.Invoke("副本刷新");

@@ -122,7 +122,7 @@ public class TipsNode : MonoBehaviour
 
         Utils.Find<Text>(loadingNode, "msg").text = tips;
 
-        openLoadingTask = UIManager.NewTask((500), openLoading);
+        openLoadingTask = UIManager.NewTask(500, openLoading);
 
         titleText.gameObject.SetActive(false);
         pageNode.SetActive(false);
@@ -261,10 +261,9 @@ public class TipsNode : MonoBehaviour
                     {
                         var slot = child.GetComponent<ItemSlot>();
                         slot.Show(item);
-                        var tmp = item;
                         child.Btn(() =>
                         {
-                            selectItem = tmp;
+                            selectItem = item;
 
                             lastSlot?.SetCheck(false);
                             lastSlot = slot;
