@@ -26,8 +26,7 @@ public class BattleInstance : MonoBehaviour
             role.transform.SetParent(this.rolePoolCanvas);
             return role;
         }
-        Transform parent = this.rolePoolCanvas;
-        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/role"), parent).GetComponent<Game.Role>();
+        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/role"), this.rolePoolCanvas).GetComponent<Game.Role>();
     }
 
     public void PutInRolePool(Game.Role obj)
@@ -40,13 +39,13 @@ public class BattleInstance : MonoBehaviour
     {
         if (this.EffectPool.Count > 0)
         {
-            Transform transform = this.EffectPool.Dequeue();
-            transform.SetParent(this.rolePoolCanvas);
-            return transform;
+            Transform effect = this.EffectPool.Dequeue();
+            effect.SetParent(this.rolePoolCanvas);
+            return effect;
         }
-        Transform transform2 = Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/fly"), this.rolePoolCanvas);
-        transform2.gameObject.AddComponent<SrcAnimator>();
-        return transform2;
+        Transform newEffect = Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/fly"), this.rolePoolCanvas);
+        newEffect.gameObject.AddComponent<SrcAnimator>();
+        return newEffect;
     }
 
     public void putInEffectPool(Transform node)
@@ -64,12 +63,11 @@ public class BattleInstance : MonoBehaviour
     {
         if (this.FlyPool.Count > 0)
         {
-            Transform transform = this.FlyPool.Dequeue();
-            transform.SetParent(UIManager.GetInstance().transform);
-            return transform;
+            Transform fly = this.FlyPool.Dequeue();
+            fly.SetParent(UIManager.GetInstance().transform);
+            return fly;
         }
-        Transform parent = UIManager.GetInstance().transform;
-        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("fly"), parent);
+        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("fly"), UIManager.GetInstance().transform);
     }
 
     public void putInFlyPool(Transform node)
@@ -139,12 +137,11 @@ public class BattleInstance : MonoBehaviour
         while (queueMsg.Count > 0)
         {
             BattleDataNotify battleDataNotify = queueMsg.Dequeue();
-            if (battleDataNotify != null && battleDataNotify != null)
+            if (battleDataNotify != null)
             {
-                BattleDataNotify battleDataNotify2 = battleDataNotify;
-                if (battleDataNotify2.DeadRoles.Count > 0)
+                if (battleDataNotify.DeadRoles.Count > 0)
                 {
-                    this.BattleRoleDead(battleDataNotify2.DeadRoles);
+                    this.BattleRoleDead(battleDataNotify.DeadRoles);
                 }
             }
         }
@@ -553,12 +550,12 @@ public class BattleInstance : MonoBehaviour
             for (int i = 0; i < recoverNotify.MsgList.Count; i++)
             {
                 BattleRoleRecover battleRoleRecover = recoverNotify.MsgList[i];
-                Game.Role value = this.RoleMap.GetValue(battleRoleRecover.Uid);
-                if (value != null)
+                Game.Role role = this.RoleMap.GetValue(battleRoleRecover.Uid);
+                if (role != null)
                 {
-                    value.TakeCure(battleRoleRecover.Hp, battleRoleRecover.CurHp);
-                    value.AddMp(battleRoleRecover.Mp, battleRoleRecover.CurMp);
-                    value.FlashRoleStateBar();
+                    role.TakeCure(battleRoleRecover.Hp, battleRoleRecover.CurHp);
+                    role.AddMp(battleRoleRecover.Mp, battleRoleRecover.CurMp);
+                    role.FlashRoleStateBar();
                 }
             }
         }
