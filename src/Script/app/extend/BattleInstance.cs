@@ -883,7 +883,7 @@ public class BattleInstance : MonoBehaviour
         Game.Role role = GetFromRolePool();
         role.transform.localPosition = GetPostionByXY(roleInfo.Location.X, roleInfo.Location.Y);
         role.InitHUD(roleInfo, this);
-        if (!first && roleInfo.BattleKind.RoleKind == 0)
+        if (!first && roleInfo.BattleKind.RoleKind == RoleKind.RoleTypeHuman)
         {
             this.SkillHitEffect("瞬息移动", role.transform.localPosition);
         }
