@@ -81,7 +81,7 @@ namespace Game
             }
         }
 
-        public void SetAplah(float a)
+        public void SetAlpha(float a)
         {
             Color c = selfRoleImage.color;
             c.a = a;
@@ -466,7 +466,7 @@ namespace Game
         /// <summary>
         /// 角色受击掉血
         /// </summary>
-        public void TakeDmg(int dmg, bool criticl, int curHp)
+        public void TakeDmg(int dmg, bool critical, int curHp)
         {
             selfRoleImage.DOBlendableColor(DmgColor, 0.1f).OnComplete(()=> { selfRoleImage.color = lastColor; });
             if (roleNetBean == null || (roleNetBean != null && roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeMonster))
@@ -480,7 +480,7 @@ namespace Game
                     });
                 }   
             }
-            DmgTextFloat(dmg, criticl);
+            DmgTextFloat(dmg, critical);
             if (roleNetBean != null)
             {
                 roleNetBean.Hp = curHp;
@@ -518,7 +518,7 @@ namespace Game
 
         public void MakeMoving(Position position, System.Action endAction= null)
         {
-            Vector3 moveTo = manager.GetPostionByXY(position.X, position.Y);
+            Vector3 moveTo = manager.GetPositionByXY(position.X, position.Y);
             transform.DOLocalMove(moveTo, 0.3f).SetEase(Ease.InOutExpo)
                 .OnComplete(() => 
                 { 
@@ -531,7 +531,7 @@ namespace Game
 
         public void MoveToTarget(Role target,System.Action afterCall)
         {
-            var startPos = manager.GetPostionByXY(roleNetBean.Location.X, roleNetBean.Location.Y);
+            var startPos = manager.GetPositionByXY(roleNetBean.Location.X, roleNetBean.Location.Y);
             var direction = target.transform.localPosition;
             var targetPos = roleImgRootNode.localPosition + (direction - startPos).normalized * 10;
             roleImgRootNode.DOLocalMove(targetPos, 0.1f).SetEase(Ease.Linear).OnComplete(()=> 
@@ -623,7 +623,7 @@ namespace Game
             }
         }
 
-        private void DmgTextFloat(int dmg, bool critcal)
+        private void DmgTextFloat(int dmg, bool critical)
         {
             if (dmg == 0)
             { 
@@ -631,7 +631,7 @@ namespace Game
             }
             else
             {
-                if (critcal)
+                if (critical)
                     FlyText($"暴击 -{dmg}", Color.yellow);
                 else
                     FlyText($"-{dmg}", Color.red);

@@ -113,7 +113,7 @@ public class BattleInstance : MonoBehaviour
         this.RoleMap.Remove(uid);
     }
 
-    public Vector3 GetPostionByXY(int x, int y)
+    public Vector3 GetPositionByXY(int x, int y)
     {
         if (this.curMapInstance == null)
         {
@@ -397,19 +397,19 @@ public class BattleInstance : MonoBehaviour
         }
 
         LogicSer.Position selfP = self.roleNetBean.Location;
-        Vector3Int selfPositon = new Vector3Int(selfP.X, -selfP.Y, 0);
+        Vector3Int selfPosition = new Vector3Int(selfP.X, -selfP.Y, 0);
 
-        if (target == selfPositon)
+        if (target == selfPosition)
         {
             return;
         }
 
         PositionMark.gameObject.SetActive(true);
         PositionMark.SetEndPoint(curMapInstance.GetCellCenterLocal(target));
-        PositionMark.SetStartPoint(curMapInstance.GetCellCenterLocal(selfPositon));
+        PositionMark.SetStartPoint(curMapInstance.GetCellCenterLocal(selfPosition));
         PositionMark.FlashPosition();
 
-        pathsFind = FindPath(new Vector2Int(selfPositon.x, selfPositon.y), new Vector2Int(target.x, target.y));
+        pathsFind = FindPath(new Vector2Int(selfPosition.x, selfPosition.y), new Vector2Int(target.x, target.y));
         TryMove();
     }
 
@@ -428,8 +428,8 @@ public class BattleInstance : MonoBehaviour
             return;
         }
         LogicSer.SpawnRole self = role.roleNetBean;
-        Vector2Int selfPositon = new Vector2Int(self.Location.X, -self.Location.Y);
-        var p = pathsFind.Dequeue() - selfPositon;
+        Vector2Int selfPosition = new Vector2Int(self.Location.X, -self.Location.Y);
+        var p = pathsFind.Dequeue() - selfPosition;
         
         net.SendAndListen<ReqMoveStick, ResMoveStick>(MsgId.MoveStick, req =>
         {
@@ -869,7 +869,7 @@ public class BattleInstance : MonoBehaviour
             if (old != null)
             {
                 old.InitHUD(role, this);
-                old.transform.localPosition = this.GetPostionByXY(role.Location.X, role.Location.Y);
+                old.transform.localPosition = this.GetPositionByXY(role.Location.X, role.Location.Y);
                 continue;
             }
             this.RoleMap.Add(role.Uid, this.MakeBattleRole(role, firstEnter));
@@ -881,7 +881,7 @@ public class BattleInstance : MonoBehaviour
     private Game.Role MakeBattleRole(SpawnRole roleInfo, bool first)
     {
         Game.Role role = GetFromRolePool();
-        role.transform.localPosition = GetPostionByXY(roleInfo.Location.X, roleInfo.Location.Y);
+        role.transform.localPosition = GetPositionByXY(roleInfo.Location.X, roleInfo.Location.Y);
         role.InitHUD(roleInfo, this);
         if (!first && roleInfo.BattleKind.RoleKind == RoleKind.RoleTypeHuman)
         {
