@@ -419,7 +419,7 @@ namespace Game
             if (roleNetBean == null) return;
             roleNetBean.MaxHp = maxHp;
         }
-        private static float lastMpDrugMills = 0;
+        private static float lastMpDrugTime = 0;
 
         /// <summary>
         /// 技能消耗
@@ -432,7 +432,7 @@ namespace Game
                 //主Id不一致退出
                 if (ServerData.GetRoleUid() != roleNetBean.Uid) return;
 
-                if (roleNetBean.Mp / (float)roleNetBean.MaxMp < OptionPage.mpAutoVal && Time.realtimeSinceStartup - lastMpDrugMills >= timeGap)
+                if (roleNetBean.Mp / (float)roleNetBean.MaxMp < OptionPage.mpAutoVal && Time.realtimeSinceStartup - lastMpDrugTime >= timeGap)
                 {
                     List<Item> drugs = ServerData.GetItemListByItemType(EquipType.ItemTypeDRUG);
                     if (drugs != null && drugs.Count > 0)
@@ -445,7 +445,7 @@ namespace Game
                             //Ac2增加蓝
                             if (item.Ac2 > 0 && item.Shape == 0)
                             {
-                                lastMpDrugMills = Time.realtimeSinceStartup;
+                                lastMpDrugTime = Time.realtimeSinceStartup;
                                 LogicService.GetInstance().net.SendAndListen(MsgId.BattleQuickDrug,
                                     (ReqBattleQuickDrug req) =>
                                     {
@@ -487,7 +487,7 @@ namespace Game
                 if (ServerData.GetRoleUid() != roleNetBean.Uid)
                     return;
                 //吃药
-                if (roleNetBean.Hp / (float)roleNetBean.MaxHp < OptionPage.hpAutoVal && Time.realtimeSinceStartup - lastHpDrugMills >= timeGap)
+                if (roleNetBean.Hp / (float)roleNetBean.MaxHp < OptionPage.hpAutoVal && Time.realtimeSinceStartup - lastHpDrugTime >= timeGap)
                 {
                     List<Item> drugs = ServerData.GetItemListByItemType(EquipType.ItemTypeDRUG);
                     if (drugs != null && drugs.Count > 0)
@@ -500,7 +500,7 @@ namespace Game
                             //AC增加血  
                             if (item.Ac > 0 && item.Shape == 0)
                             {
-                                lastHpDrugMills = Time.realtimeSinceStartup;
+                                lastHpDrugTime = Time.realtimeSinceStartup;
                                 LogicService.GetInstance().net.SendAndListen(MsgId.BattleQuickDrug, (ReqBattleQuickDrug req) =>
                                 {
                                     req.ItemUid = drug.ItemUUID;
@@ -582,7 +582,7 @@ namespace Game
             FlyText("+" + mp, Color.blue);
         }
 
-        private static float lastHpDrugMills = 0;
+        private static float lastHpDrugTime = 0;
 
         public static bool skilleffect = false;
         //角色释技能声音
