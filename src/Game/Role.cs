@@ -653,8 +653,8 @@ namespace Game
         {
             foreach (var b in dmg.EffectBuff)
             {
-                var image = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
-                manager.SkillBuffEffect(image, b.Long, this);
+                var buff = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
+                manager.SkillBuffEffect(buff, b.Long, this);
             }
         }
 
@@ -662,8 +662,8 @@ namespace Game
         {
             foreach (var b in dmg.SelfBuff)
             {
-                var image = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
-                manager.SkillBuffEffect(image, b.Long, this);
+                var buff = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
+                manager.SkillBuffEffect(buff, b.Long, this);
             }
         }
 
