@@ -13,7 +13,7 @@ public class MoveStick : MonoBehaviour
     // 角度值
     public Action<float> onDrag;
     public Action onEndDrag;
-    private bool draging = false;
+    private bool dragging = false;
     private Action dragEvent;
 
 
@@ -44,15 +44,15 @@ public class MoveStick : MonoBehaviour
         };
         transform.OnEvent(EventTriggerType.Drag, (BaseEventData _) =>
         {
-            draging = true;
+            dragging = true;
         });
         transform.OnEvent(EventTriggerType.BeginDrag, (BaseEventData _) =>
         {
-            draging = true;
+            dragging = true;
         });
         transform.OnEvent(EventTriggerType.PointerUp, (BaseEventData _) =>
         {
-            draging = false;
+            dragging = false;
             center.localPosition = Vector3.zero;
             onEndDrag?.Invoke();
         });
@@ -93,7 +93,7 @@ public class MoveStick : MonoBehaviour
 
     private void Update()
     {
-        if (draging)
+        if (dragging)
             dragEvent?.Invoke();
     }
 }

@@ -9,7 +9,7 @@ using UnityEngine.UI;
         private Transform jiaoquContent;
 
         private Transform mainTownContent;
-        private Transform mainTowenPage;
+        private Transform mainTownPage;
 
         private GameObject lastMapOn;
 
@@ -17,10 +17,10 @@ using UnityEngine.UI;
         {
             jiaoquContent = transform.Find("mapPage/outSide/view/Content");
             mainTownContent = transform.Find("mapPage/mainTown/view/Content");
-            mainTowenPage = transform.Find("mapPage/town");
+            mainTownPage = transform.Find("mapPage/town");
            
             LoadBattleArea(1);
-            mainTowenPage.Find("back").Btn(() => { mainTowenPage.gameObject.SetActive(false); });
+            mainTownPage.Find("back").Btn(() => { mainTownPage.gameObject.SetActive(false); });
 
             loadMainTown();
             var mainTown = transform.Find("mapPage/mainTown");
@@ -106,8 +106,8 @@ using UnityEngine.UI;
                             return;
                         }
 
-                        mainTowenPage.GetComponent<TownPage>().curTown = cnf.Id;
-                        mainTowenPage.gameObject.SetActive(true);
+                        mainTownPage.GetComponent<TownPage>().curTown = cnf.Id;
+                        mainTownPage.gameObject.SetActive(true);
                     });
                 });
             }

@@ -44,8 +44,8 @@ public class EquipRefine : MonoBehaviour
 
     void FlashPage()
     {
-        var palyer = ServerData.GetRoleData();
-        foreach (var equip in palyer.Equip)
+        var player = ServerData.GetRoleData();
+        foreach (var equip in player.Equip)
         {
             if(equipIndexMap.TryGetValue(equip.Index,out Transform slot))
             {

@@ -42,12 +42,12 @@ public class StrengthEquip : MonoBehaviour
 
     void FlashPage()
     {
-        var palyer = ServerData.GetRoleData();
+        var player = ServerData.GetRoleData();
         foreach (var kv in equipIndexMap)
         {
             var levelUI = kv.Value.Find<Text>("level");
             levelUI.text = "+0";
-            foreach (var ss in palyer.SlotList)
+            foreach (var ss in player.SlotList)
             {
                 if(ss.Index == kv.Key)
                 {
@@ -79,9 +79,9 @@ public class StrengthEquip : MonoBehaviour
         }
         lastSlot.GetComponent<Image>().color = Color.yellow;
 
-        var palyer = ServerData.GetRoleData();
+        var player = ServerData.GetRoleData();
         LogicSer.EquipSlotStrength slotData = null;
-        foreach (var s in palyer.SlotList)
+        foreach (var s in player.SlotList)
         {
             if(s.Index == curIndex)
             {
@@ -92,7 +92,7 @@ public class StrengthEquip : MonoBehaviour
         if(slotData == null)
         {
             slotData = new LogicSer.EquipSlotStrength() { Index = curIndex };
-            palyer.SlotList.Add(slotData);
+            player.SlotList.Add(slotData);
         }
         var cnf = (slotData.StrengthLevel + 1).GetConfigById<PlanTable.EquipSlotStrength>();
         string[] paras = cnf.Item.Split('#');
