@@ -60,9 +60,9 @@ public class ShopItem : MonoBehaviour
             {
                 
                 var net = LogicService.GetInstance().net;
-                var channel = ServerData.GetItemCountByItemId(priceId);
+                var haveCount = ServerData.GetItemCountByItemId(priceId);
                 
-                if (channel / priceNeedCount == 0)
+                if (haveCount / priceNeedCount == 0)
                 {
                     ExtentOfTips.Fly("货币不足，无法购买");
                     return;
@@ -76,7 +76,7 @@ public class ShopItem : MonoBehaviour
                     }, delegate(ResBuyShopItem res)
                     {
                     }, true);
-                }, 1, channel / priceNeedCount);
+                }, 1, haveCount / priceNeedCount);
 
             }, "购买");
         }, true);
