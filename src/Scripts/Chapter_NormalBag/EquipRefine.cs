@@ -28,7 +28,7 @@ public class EquipRefine : MonoBehaviour
 
         transform.Find("bg/strengthBtn").Btn(delegate
         {
-            Strength();
+            Refine();
         });
         FlashPage();
     }
@@ -91,7 +91,7 @@ public class EquipRefine : MonoBehaviour
             needSlot = Instantiate(ResourcesLoader.getItemSlotPrefab(), needItem).GetComponent<ItemSlot>();
         needSlot.Show(item, cnt);
     }
-    void Strength()
+    void Refine()
     {
         if (equip == null || equip.ItemUUID == 0)
         {
