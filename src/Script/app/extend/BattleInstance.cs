@@ -541,8 +541,7 @@ public class BattleInstance : MonoBehaviour
     {
         if (queueMsg.Count > 0)
         {
-            BattleDataNotify battleDataNotify = queueMsg.Dequeue();
-            this.ReadBattleDataNotify(battleDataNotify);
+            this.ReadBattleDataNotify(queueMsg.Dequeue());
         }
         if (queueRecoverMsg.Count > 0)
         {
@@ -755,8 +754,7 @@ public class BattleInstance : MonoBehaviour
             {
                 continue;
             }
-            LogicSer.Position pos = item.Value;
-            role.MakeMoving(pos);
+            role.MakeMoving(item.Value);
 
         }
     }
