@@ -7,20 +7,20 @@ public class CreateRole : MonoBehaviour
 	void Awake ()
 	{
 		var nameIn = Utils.Find<InputField> (transform, "roleName");
-		var butt = transform.Find ("ConfirmBtn");
-		var rand = transform.Find ("roleName/RandomBtn");
-        var arr = ResourcesLoader.Load<TextAsset>("etc_p/Name").text.Split('\n');
+		var confirmBtn = transform.Find ("ConfirmBtn");
+		var randomBtn = transform.Find ("roleName/RandomBtn");
+        var names = ResourcesLoader.Load<TextAsset>("etc_p/Name").text.Split('\n');
 
-		nameIn.text = arr[UnityEngine.Random.Range(0, arr.Length)];
+		nameIn.text = names[UnityEngine.Random.Range(0, names.Length)];
 
-        rand.Btn(() =>
+        randomBtn.Btn(() =>
         {
-            nameIn.text = arr[UnityEngine.Random.Range(0, arr.Length)];
+            nameIn.text = names[UnityEngine.Random.Range(0, names.Length)];
         });
-		butt.Btn (() =>
+		confirmBtn.Btn (() =>
 		{
-            ChatService.maskWords(nameIn.text, out var isW);
-            if (isW)
+            ChatService.maskWords(nameIn.text, out var illegal);
+            if (illegal)
             {
                 ExtentOfTips.Fly("名字不合法");
                 return;
