@@ -28,7 +28,7 @@ public class EquipRefine : MonoBehaviour
 
         transform.Find("bg/strengthBtn").Btn(delegate
         {
-            Strength();
+            Refine();
         });
         FlashPage();
     }
@@ -44,8 +44,8 @@ public class EquipRefine : MonoBehaviour
 
     void FlashPage()
     {
-        var palyer = ServerData.GetRoleData();
-        foreach (var equip in palyer.Equip)
+        var player = ServerData.GetRoleData();
+        foreach (var equip in player.Equip)
         {
             if(equipIndexMap.TryGetValue(equip.Index,out Transform slot))
             {
@@ -91,7 +91,7 @@ public class EquipRefine : MonoBehaviour
             needSlot = Instantiate(ResourcesLoader.getItemSlotPrefab(), needItem).GetComponent<ItemSlot>();
         needSlot.Show(item, cnt);
     }
-    void Strength()
+    void Refine()
     {
         if (equip == null || equip.ItemUUID == 0)
         {

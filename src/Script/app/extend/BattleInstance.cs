@@ -26,8 +26,7 @@ public class BattleInstance : MonoBehaviour
             role.transform.SetParent(this.rolePoolCanvas);
             return role;
         }
-        Transform parent = this.rolePoolCanvas;
-        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/role"), parent).GetComponent<Game.Role>();
+        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/role"), this.rolePoolCanvas).GetComponent<Game.Role>();
     }
 
     public void PutInRolePool(Game.Role obj)
@@ -40,13 +39,13 @@ public class BattleInstance : MonoBehaviour
     {
         if (this.EffectPool.Count > 0)
         {
-            Transform transform = this.EffectPool.Dequeue();
-            transform.SetParent(this.rolePoolCanvas);
-            return transform;
+            Transform effect = this.EffectPool.Dequeue();
+            effect.SetParent(this.rolePoolCanvas);
+            return effect;
         }
-        Transform transform2 = Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/fly"), this.rolePoolCanvas);
-        transform2.gameObject.AddComponent<SrcAnimator>();
-        return transform2;
+        Transform newEffect = Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("battle/fly"), this.rolePoolCanvas);
+        newEffect.gameObject.AddComponent<SrcAnimator>();
+        return newEffect;
     }
 
     public void putInEffectPool(Transform node)
@@ -64,12 +63,11 @@ public class BattleInstance : MonoBehaviour
     {
         if (this.FlyPool.Count > 0)
         {
-            Transform transform = this.FlyPool.Dequeue();
-            transform.SetParent(UIManager.GetInstance().transform);
-            return transform;
+            Transform fly = this.FlyPool.Dequeue();
+            fly.SetParent(UIManager.GetInstance().transform);
+            return fly;
         }
-        Transform parent = UIManager.GetInstance().transform;
-        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("fly"), parent);
+        return Object.Instantiate<Transform>(ResourcesLoader.LoadPrefab("fly"), UIManager.GetInstance().transform);
     }
 
     public void putInFlyPool(Transform node)
@@ -115,7 +113,7 @@ public class BattleInstance : MonoBehaviour
         this.RoleMap.Remove(uid);
     }
 
-    public Vector3 GetPostionByXY(int x, int y)
+    public Vector3 GetPositionByXY(int x, int y)
     {
         if (this.curMapInstance == null)
         {
@@ -139,12 +137,11 @@ public class BattleInstance : MonoBehaviour
         while (queueMsg.Count > 0)
         {
             BattleDataNotify battleDataNotify = queueMsg.Dequeue();
-            if (battleDataNotify != null && battleDataNotify != null)
+            if (battleDataNotify != null)
             {
-                BattleDataNotify battleDataNotify2 = battleDataNotify;
-                if (battleDataNotify2.DeadRoles.Count > 0)
+                if (battleDataNotify.DeadRoles.Count > 0)
                 {
-                    this.BattleRoleDead(battleDataNotify2.DeadRoles);
+                    this.BattleRoleDead(battleDataNotify.DeadRoles);
                 }
             }
         }
@@ -400,19 +397,19 @@ public class BattleInstance : MonoBehaviour
         }
 
         LogicSer.Position selfP = self.roleNetBean.Location;
-        Vector3Int selfPositon = new Vector3Int(selfP.X, -selfP.Y, 0);
+        Vector3Int selfPosition = new Vector3Int(selfP.X, -selfP.Y, 0);
 
-        if (target == selfPositon)
+        if (target == selfPosition)
         {
             return;
         }
 
         PositionMark.gameObject.SetActive(true);
         PositionMark.SetEndPoint(curMapInstance.GetCellCenterLocal(target));
-        PositionMark.SetStartPoint(curMapInstance.GetCellCenterLocal(selfPositon));
+        PositionMark.SetStartPoint(curMapInstance.GetCellCenterLocal(selfPosition));
         PositionMark.FlashPosition();
 
-        pathsFind = FindPath(new Vector2Int(selfPositon.x, selfPositon.y), new Vector2Int(target.x, target.y));
+        pathsFind = FindPath(new Vector2Int(selfPosition.x, selfPosition.y), new Vector2Int(target.x, target.y));
         TryMove();
     }
 
@@ -431,8 +428,8 @@ public class BattleInstance : MonoBehaviour
             return;
         }
         LogicSer.SpawnRole self = role.roleNetBean;
-        Vector2Int selfPositon = new Vector2Int(self.Location.X, -self.Location.Y);
-        var p = pathsFind.Dequeue() - selfPositon;
+        Vector2Int selfPosition = new Vector2Int(self.Location.X, -self.Location.Y);
+        var p = pathsFind.Dequeue() - selfPosition;
         
         net.SendAndListen<ReqMoveStick, ResMoveStick>(MsgId.MoveStick, req =>
         {
@@ -544,8 +541,7 @@ public class BattleInstance : MonoBehaviour
     {
         if (queueMsg.Count > 0)
         {
-            BattleDataNotify battleDataNotify = queueMsg.Dequeue();
-            this.ReadBattleDataNotify(battleDataNotify);
+            this.ReadBattleDataNotify(queueMsg.Dequeue());
         }
         if (queueRecoverMsg.Count > 0)
         {
@@ -553,12 +549,12 @@ public class BattleInstance : MonoBehaviour
             for (int i = 0; i < recoverNotify.MsgList.Count; i++)
             {
                 BattleRoleRecover battleRoleRecover = recoverNotify.MsgList[i];
-                Game.Role value = this.RoleMap.GetValue(battleRoleRecover.Uid);
-                if (value != null)
+                Game.Role role = this.RoleMap.GetValue(battleRoleRecover.Uid);
+                if (role != null)
                 {
-                    value.TakeCure(battleRoleRecover.Hp, battleRoleRecover.CurHp);
-                    value.AddMp(battleRoleRecover.Mp, battleRoleRecover.CurMp);
-                    value.FlashRoleStateBar();
+                    role.TakeCure(battleRoleRecover.Hp, battleRoleRecover.CurHp);
+                    role.AddMp(battleRoleRecover.Mp, battleRoleRecover.CurMp);
+                    role.FlashRoleStateBar();
                 }
             }
         }
@@ -758,8 +754,7 @@ public class BattleInstance : MonoBehaviour
             {
                 continue;
             }
-            LogicSer.Position pos = item.Value;
-            role.MakeMoving(pos);
+            role.MakeMoving(item.Value);
 
         }
     }
@@ -872,7 +867,7 @@ public class BattleInstance : MonoBehaviour
             if (old != null)
             {
                 old.InitHUD(role, this);
-                old.transform.localPosition = this.GetPostionByXY(role.Location.X, role.Location.Y);
+                old.transform.localPosition = this.GetPositionByXY(role.Location.X, role.Location.Y);
                 continue;
             }
             this.RoleMap.Add(role.Uid, this.MakeBattleRole(role, firstEnter));
@@ -884,9 +879,9 @@ public class BattleInstance : MonoBehaviour
     private Game.Role MakeBattleRole(SpawnRole roleInfo, bool first)
     {
         Game.Role role = GetFromRolePool();
-        role.transform.localPosition = GetPostionByXY(roleInfo.Location.X, roleInfo.Location.Y);
+        role.transform.localPosition = GetPositionByXY(roleInfo.Location.X, roleInfo.Location.Y);
         role.InitHUD(roleInfo, this);
-        if (!first && roleInfo.BattleKind.RoleKind == 0)
+        if (!first && roleInfo.BattleKind.RoleKind == RoleKind.RoleTypeHuman)
         {
             this.SkillHitEffect("瞬息移动", role.transform.localPosition);
         }

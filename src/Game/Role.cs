@@ -81,7 +81,7 @@ namespace Game
             }
         }
 
-        public void SetAplah(float a)
+        public void SetAlpha(float a)
         {
             Color c = selfRoleImage.color;
             c.a = a;
@@ -419,7 +419,7 @@ namespace Game
             if (roleNetBean == null) return;
             roleNetBean.MaxHp = maxHp;
         }
-        private static float lastMpDrugMills = 0;
+        private static float lastMpDrugTime = 0;
 
         /// <summary>
         /// 技能消耗
@@ -432,7 +432,7 @@ namespace Game
                 //主Id不一致退出
                 if (ServerData.GetRoleUid() != roleNetBean.Uid) return;
 
-                if (roleNetBean.Mp / (float)roleNetBean.MaxMp < OptionPage.mpAutoVal && Time.realtimeSinceStartup - lastMpDrugMills >= timeGap)
+                if (roleNetBean.Mp / (float)roleNetBean.MaxMp < OptionPage.mpAutoVal && Time.realtimeSinceStartup - lastMpDrugTime >= timeGap)
                 {
                     List<Item> drugs = ServerData.GetItemListByItemType(EquipType.ItemTypeDRUG);
                     if (drugs != null && drugs.Count > 0)
@@ -445,7 +445,7 @@ namespace Game
                             //Ac2增加蓝
                             if (item.Ac2 > 0 && item.Shape == 0)
                             {
-                                lastMpDrugMills = Time.realtimeSinceStartup;
+                                lastMpDrugTime = Time.realtimeSinceStartup;
                                 LogicService.GetInstance().net.SendAndListen(MsgId.BattleQuickDrug,
                                     (ReqBattleQuickDrug req) =>
                                     {
@@ -466,7 +466,7 @@ namespace Game
         /// <summary>
         /// 角色受击掉血
         /// </summary>
-        public void TakeDmg(int dmg, bool criticl, int curHp)
+        public void TakeDmg(int dmg, bool critical, int curHp)
         {
             selfRoleImage.DOBlendableColor(DmgColor, 0.1f).OnComplete(()=> { selfRoleImage.color = lastColor; });
             if (roleNetBean == null || (roleNetBean != null && roleNetBean.BattleKind.RoleKind == RoleKind.RoleTypeMonster))
@@ -480,14 +480,14 @@ namespace Game
                     });
                 }   
             }
-            DmgTextFloat(dmg, criticl);
+            DmgTextFloat(dmg, critical);
             if (roleNetBean != null)
             {
                 roleNetBean.Hp = curHp;
                 if (ServerData.GetRoleUid() != roleNetBean.Uid)
                     return;
                 //吃药
-                if (roleNetBean.Hp / (float)roleNetBean.MaxHp < OptionPage.hpAutoVal && Time.realtimeSinceStartup - lastHpDrugMills >= timeGap)
+                if (roleNetBean.Hp / (float)roleNetBean.MaxHp < OptionPage.hpAutoVal && Time.realtimeSinceStartup - lastHpDrugTime >= timeGap)
                 {
                     List<Item> drugs = ServerData.GetItemListByItemType(EquipType.ItemTypeDRUG);
                     if (drugs != null && drugs.Count > 0)
@@ -500,7 +500,7 @@ namespace Game
                             //AC增加血  
                             if (item.Ac > 0 && item.Shape == 0)
                             {
-                                lastHpDrugMills = Time.realtimeSinceStartup;
+                                lastHpDrugTime = Time.realtimeSinceStartup;
                                 LogicService.GetInstance().net.SendAndListen(MsgId.BattleQuickDrug, (ReqBattleQuickDrug req) =>
                                 {
                                     req.ItemUid = drug.ItemUUID;
@@ -518,7 +518,7 @@ namespace Game
 
         public void MakeMoving(Position position, System.Action endAction= null)
         {
-            Vector3 moveTo = manager.GetPostionByXY(position.X, position.Y);
+            Vector3 moveTo = manager.GetPositionByXY(position.X, position.Y);
             transform.DOLocalMove(moveTo, 0.3f).SetEase(Ease.InOutExpo)
                 .OnComplete(() => 
                 { 
@@ -531,7 +531,7 @@ namespace Game
 
         public void MoveToTarget(Role target,System.Action afterCall)
         {
-            var startPos = manager.GetPostionByXY(roleNetBean.Location.X, roleNetBean.Location.Y);
+            var startPos = manager.GetPositionByXY(roleNetBean.Location.X, roleNetBean.Location.Y);
             var direction = target.transform.localPosition;
             var targetPos = roleImgRootNode.localPosition + (direction - startPos).normalized * 10;
             roleImgRootNode.DOLocalMove(targetPos, 0.1f).SetEase(Ease.Linear).OnComplete(()=> 
@@ -582,7 +582,7 @@ namespace Game
             FlyText("+" + mp, Color.blue);
         }
 
-        private static float lastHpDrugMills = 0;
+        private static float lastHpDrugTime = 0;
 
         public static bool skilleffect = false;
         //角色释技能声音
@@ -623,7 +623,7 @@ namespace Game
             }
         }
 
-        private void DmgTextFloat(int dmg, bool critcal)
+        private void DmgTextFloat(int dmg, bool critical)
         {
             if (dmg == 0)
             { 
@@ -631,7 +631,7 @@ namespace Game
             }
             else
             {
-                if (critcal)
+                if (critical)
                     FlyText($"暴击 -{dmg}", Color.yellow);
                 else
                     FlyText($"-{dmg}", Color.red);
@@ -653,8 +653,8 @@ namespace Game
         {
             foreach (var b in dmg.EffectBuff)
             {
-                var image = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
-                manager.SkillBuffEffect(image, b.Long, this);
+                var buff = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
+                manager.SkillBuffEffect(buff, b.Long, this);
             }
         }
 
@@ -662,8 +662,8 @@ namespace Game
         {
             foreach (var b in dmg.SelfBuff)
             {
-                var image = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
-                manager.SkillBuffEffect(image, b.Long, this);
+                var buff = extendOfConfig.GetConfigById<PlanTable.Buff>(b.Id);
+                manager.SkillBuffEffect(buff, b.Long, this);
             }
         }
 
