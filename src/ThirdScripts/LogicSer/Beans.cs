@@ -91,7 +91,7 @@ namespace LogicSer
     {
     }
 
-    // 旧版物品类型名（TEMP_work/scripts/CombinePage.cs 的 switch），对应到 EquipType
+    // 旧版物品类型名（Assets/Scripts/CombinePage.cs 的 switch），对应到 EquipType
     public static class ItemType
     {
         public const EquipType IdWeapon = EquipType.ItemTypeWEAPON;
