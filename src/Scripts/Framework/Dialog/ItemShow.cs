@@ -11,12 +11,12 @@ public class ItemShow : MonoBehaviour
     private void Awake()
     {
         instance = this;
-        Extend.Btn(this.transform.Find((string) "bgMask"), (System.Action) (() =>
+        Extend.Btn(this.transform.Find("bgMask"), () =>
         {
             this.gameObject.SetActive(false);
-        }));
+        });
         this.gameObject.SetActive(false);
-        this.content = this.transform.Find((string) "view/Viewport/Content");
+        this.content = this.transform.Find("view/Viewport/Content");
         this.content.CloseAllChild();
     }
 
@@ -26,12 +26,12 @@ public class ItemShow : MonoBehaviour
     public ItemShowCell OpenDailog(params Item[] list)
     {
         int startIndex = 0;
-        ItemShowCell cell = (ItemShowCell) null;
+        ItemShowCell cell = null;
         this.content.CloseAllChild();
         RectTransform com = this.content.GetComponent<RectTransform>();
         if (list.Length > 2)
         {
-            com.sizeDelta = new Vector2((float) (1080 + (list.Length - 3) * 360), 200f);
+            com.sizeDelta = new Vector2(1080 + (list.Length - 3) * 360, 200f);
         }
         else
         {
@@ -40,7 +40,7 @@ public class ItemShow : MonoBehaviour
 
         foreach (var item in list)
         {
-            startIndex = this.content.ReloadViewListWithOldChild(startIndex, this.content.GetChild(0), (System.Action<Transform>) (child =>
+            startIndex = this.content.ReloadViewListWithOldChild(startIndex, this.content.GetChild(0), child =>
             {
                 ItemShowCell showCell = child.GetComponent<ItemShowCell>();
                 if (startIndex == 0)
@@ -57,7 +57,7 @@ public class ItemShow : MonoBehaviour
                 {
                     cell = showCell;
                 }
-            }));
+            });
         }
 
         this.transform.SetAsLastSibling();

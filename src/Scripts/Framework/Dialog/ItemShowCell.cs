@@ -24,15 +24,15 @@ public class ItemShowCell : MonoBehaviour
 
     private void Awake()
     {
-        this.itemSlot = this.transform.Find((string) "itemBg");
+        this.itemSlot = this.transform.Find("itemBg");
         this.itemName = this.transform.Find<Text>("name");
         this.itemNeed = this.transform.Find<Text>("level");
-        this.btnGroup = this.transform.Find((string) "btnGroup");
+        this.btnGroup = this.transform.Find("btnGroup");
         this.itemDesc = this.transform.Find<Text>("desc/Viewport/Content/Text");
-        this.baseAttribute = this.transform.Find((string) "attribute1").gameObject;
-        this.superAttribute = this.transform.Find((string) "attribute2").gameObject;
-        this.baseAttributeContent = this.transform.Find((string) "attribute1/Viewport/Content");
-        this.superAttributeContent = this.transform.Find((string) "attribute2/Viewport/Content");
+        this.baseAttribute = this.transform.Find("attribute1").gameObject;
+        this.superAttribute = this.transform.Find("attribute2").gameObject;
+        this.baseAttributeContent = this.transform.Find("attribute1/Viewport/Content");
+        this.superAttributeContent = this.transform.Find("attribute2/Viewport/Content");
     }
 
     private void closePage(Transform page)
@@ -55,16 +55,16 @@ public class ItemShowCell : MonoBehaviour
         this.btnGroup.CloseAllChild();
         foreach (var item in actionList)
         {
-            start = btnGroup.ReloadViewListWithOldChild(start, oldChild, (System.Action<Transform>) (child =>
+            start = btnGroup.ReloadViewListWithOldChild(start, oldChild, child =>
             {
                 var valRec = child.Find<Text>("val");
                 valRec.text = item.Value;
-                child.Btn((System.Action) (() =>
+                child.Btn(() =>
                 {
                     ItemShow.GetInstance().gameObject.SetActive(false);
                     item.Key?.Invoke();
-                }));
-            }));
+                });
+            });
         }
     }
 
