@@ -16,7 +16,7 @@ public class ItemShowCell : MonoBehaviour
     private GameObject baseAttribute;
     private GameObject superAttribute;
     private Transform btnGroup;
-    private float curHeigh = normalSize;
+    private float curHeight = normalSize;
     private static readonly float normalSize = 800f;
 
     /// <summary>展示的装备</summary>
@@ -39,10 +39,10 @@ public class ItemShowCell : MonoBehaviour
     {
         var rb = page.GetComponent<RectTransform>();
         var size = rb.rect.size;
-        curHeigh -= size.y;
+        curHeight -= size.y;
         var trans = GetComponent<RectTransform>();
         var delta = trans.sizeDelta;
-        delta.y = curHeigh;
+        delta.y = curHeight;
         trans.sizeDelta = delta;
         page.gameObject.SetActive(false);
     }
@@ -196,10 +196,10 @@ public class ItemShowCell : MonoBehaviour
     {
         this.btnGroup.CloseAllChild();
         actionList.Clear();
-        curHeigh = normalSize;
+        curHeight = normalSize;
         var trans = GetComponent<RectTransform>();
         var delta = trans.sizeDelta;
-        delta.y = curHeigh;
+        delta.y = curHeight;
         trans.sizeDelta = delta;
         baseAttribute.SetActive(true);
         superAttribute.SetActive(true);
@@ -284,112 +284,112 @@ public static class extendItemShowCell
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.DmgIncr;
-            if (rock == 0)
+            var val = a.DmgIncr;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"伤害加深:{rock}%";
+                child.GetComponent<Text>().text = $"伤害加深:{val}%";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.DmgDesc;
-            if (rock == 0)
+            var val = a.DmgDesc;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"伤害减免:{rock}%";
+                child.GetComponent<Text>().text = $"伤害减免:{val}%";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.Critical;
-            if (rock == 0)
+            var val = a.Critical;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"暴击率:{rock}%";
+                child.GetComponent<Text>().text = $"暴击率:{val}%";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.CriticalDmg;
-            if (rock == 0)
+            var val = a.CriticalDmg;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"暴击伤害:{rock}%";
+                child.GetComponent<Text>().text = $"暴击伤害:{val}%";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.Hit;
-            if (rock == 0)
+            var val = a.Hit;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"命中率:{rock}%";
+                child.GetComponent<Text>().text = $"命中率:{val}%";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.Luck;
-            if (rock == 0)
+            var val = a.Luck;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"幸运值:{rock}";
+                child.GetComponent<Text>().text = $"幸运值:{val}";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.AtkSpeed;
-            if (rock == 0)
+            var val = a.AtkSpeed;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"攻击速度:{rock}ms";
+                child.GetComponent<Text>().text = $"攻击速度:{val}ms";
                 index++;
             }
         });
 
         content.ReloadViewListWithOldChild(index, prefab, child =>
         {
-            var rock = a.ExpUp;
-            if (rock == 0)
+            var val = a.ExpUp;
+            if (val == 0)
             {
                 child.gameObject.SetActive(false);
             }
             else
             {
-                child.GetComponent<Text>().text = $"经验增强:{rock}%";
+                child.GetComponent<Text>().text = $"经验增强:{val}%";
                 index++;
             }
         });
@@ -399,16 +399,16 @@ public static class extendItemShowCell
     public static string GetAttributeText(this Attribute a, string spliter = "\n")
     {
         string str = "";
-        var curVall = a.Hpmax;
-        if (curVall != 0)
+        var curVal = a.Hpmax;
+        if (curVal != 0)
         {
-            str += $"{spliter}血量上限:{curVall}";
+            str += $"{spliter}血量上限:{curVal}";
         }
 
-        curVall = a.Mpmax;
-        if (curVall != 0)
+        curVal = a.Mpmax;
+        if (curVal != 0)
         {
-            str += $"{spliter}蓝量上限:{curVall}";
+            str += $"{spliter}蓝量上限:{curVal}";
         }
 
         var givemin = a.Atkmin;
@@ -425,52 +425,52 @@ public static class extendItemShowCell
             str += $"{spliter}防御:{givemin}-{givemax}";
         }
 
-        curVall = a.DmgIncr;
-        if (curVall != 0)
+        curVal = a.DmgIncr;
+        if (curVal != 0)
         {
-            str += $"{spliter}伤害加深:{curVall}%";
+            str += $"{spliter}伤害加深:{curVal}%";
         }
 
-        curVall = a.DmgDesc;
-        if (curVall != 0)
+        curVal = a.DmgDesc;
+        if (curVal != 0)
         {
-            str += $"{spliter}伤害减免:{curVall}%";
+            str += $"{spliter}伤害减免:{curVal}%";
         }
 
-        curVall = a.Critical;
-        if (curVall != 0)
+        curVal = a.Critical;
+        if (curVal != 0)
         {
-            str += $"{spliter}暴击率:{curVall}%";
+            str += $"{spliter}暴击率:{curVal}%";
         }
 
-        curVall = a.CriticalDmg;
-        if (curVall != 0)
+        curVal = a.CriticalDmg;
+        if (curVal != 0)
         {
-            str += $"{spliter}暴击伤害:{curVall}%";
+            str += $"{spliter}暴击伤害:{curVal}%";
         }
 
-        curVall = a.Hit;
-        if (curVall != 0)
+        curVal = a.Hit;
+        if (curVal != 0)
         {
-            str += $"{spliter}命中率:{curVall}%";
+            str += $"{spliter}命中率:{curVal}%";
         }
 
-        curVall = a.Luck;
-        if (curVall != 0)
+        curVal = a.Luck;
+        if (curVal != 0)
         {
-            str += $"{spliter}幸运值:{curVall}";
+            str += $"{spliter}幸运值:{curVal}";
         }
 
-        curVall = a.AtkSpeed;
-        if (curVall != 0)
+        curVal = a.AtkSpeed;
+        if (curVal != 0)
         {
-            str += $"{spliter}攻击速度:{curVall}ms";
+            str += $"{spliter}攻击速度:{curVal}ms";
         }
 
-        curVall = a.ExpUp;
-        if (curVall != 0)
+        curVal = a.ExpUp;
+        if (curVal != 0)
         {
-            str += $"{spliter}经验增强:{curVall}%";
+            str += $"{spliter}经验增强:{curVal}%";
         }
 
         return str.Trim(spliter[0]);
