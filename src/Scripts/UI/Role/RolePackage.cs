@@ -56,22 +56,22 @@ public class RolePackage : MonoBehaviour {
         Extend.Btn(onekey, () => {
             if (!check_combine()) return;
             if (show) {
-                onekeyComineFunction();
+                onekeyCombineFunction();
                 return;
             }
             ExtentOfTips.Confirm("使用一键合成将自动合成所有可以合成的装备,一键合成无法一次合到最终结果，可能需要多次一键合成\n" + "务必提前保存好您不需要合成的装备\n本提示此次登录只显示一次".ColorText("red"),
             () => {
-                onekeyComineFunction();
+                onekeyCombineFunction();
                 show = true;
             });
         });
 
         UIManager.NewRoundTask(5000f, _ => {
             if (!PlayerCache.RestoreInUnity<bool>(ServerData.GetRoleUid() + "autoCombine")) return;
-            onekeyComineFunction(false);
+            onekeyCombineFunction(false);
         });
     }
-    void onekeyComineFunction(bool showTips = true) {
+    void onekeyCombineFunction(bool showTips = true) {
         Dictionary<int, List<long>> combineCounter = new Dictionary<int, List<long>>();
         ConfigManager instance = ConfigManager.GetInstance();
 
@@ -145,7 +145,7 @@ public class RolePackage : MonoBehaviour {
 
         for (int i = 0; i < totalPage; i++) {
             packIndexBtn.ReloadViewListWithOldChild(i,child=>{
-                int tmp = i;
+                int pageIndex = i;
                 Utils.Find<Text>(child,"Text").text = $"{i + 1}";
                 var toggle = child.GetComponent<Toggle>();
                 toggle.onValueChanged.RemoveAllListeners();
@@ -160,9 +160,9 @@ public class RolePackage : MonoBehaviour {
                         return;
                     }
                     //裁剪list
-                    int curTotalCount = tmp * perPackSize;
+                    int curTotalCount = pageIndex * perPackSize;
                     int leftCount = total - curTotalCount;
-                    curIndex = tmp;
+                    curIndex = pageIndex;
                     if (curTotalCount >= total) {
                         OnEnable();
                         return;
