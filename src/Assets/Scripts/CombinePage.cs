@@ -37,25 +37,23 @@ public class CombinePage : MonoBehaviour
 
         foreach (Transform node in combineSlots)
         {
-            Transform tmpNode = node;
-
-            Extend.Btn(tmpNode, delegate
+            Extend.Btn(node, delegate
             {
                 OpenCombineEquipList(e =>
                 {
-                    Item oldE = slotIndexMap.GetValue(tmpNode);
+                    Item oldE = slotIndexMap.GetValue(node);
                     if (oldE != null)
                     {
                         combineList.Remove(oldE);
                     }
 
-                    slotIndexMap[tmpNode] = e;
+                    slotIndexMap[node] = e;
                     combineList[e] = true;
 
-                    var itemSlot = tmpNode.Find("itemSlot");
+                    var itemSlot = node.Find("itemSlot");
                     if (itemSlot == null)
                     {
-                        itemSlot = Instantiate(ResourcesLoader.getItemSlotPrefab(), tmpNode);
+                        itemSlot = Instantiate(ResourcesLoader.getItemSlotPrefab(), node);
                         itemSlot.name = "itemSlot";
                     }
                     itemSlot.GetComponent<ItemSlot>().Show(e);

@@ -95,12 +95,9 @@ public class RolePackage : MonoBehaviour {
                 var times = kv.Value.Count / 3;
                 for (var i = 0; i < times; i++) {
                     Dictionary<long, bool> uuid_map = new Dictionary<long, bool>();
-                    long i1 = kv.Value[i * 3];
-                    long i2 = kv.Value[i * 3 + 1];
-                    long i3 = kv.Value[i * 3 + 2];
-                    uuid_map[i1] = true;
-                    uuid_map[i2] = true;
-                    uuid_map[i3] = true;
+                    uuid_map[kv.Value[i * 3]] = true;
+                    uuid_map[kv.Value[i * 3 + 1]] = true;
+                    uuid_map[kv.Value[i * 3 + 2]] = true;
                     combineList.Add(new CombineData { ItemUidMap = uuid_map });
                 }
             }
@@ -198,8 +195,7 @@ public class RolePackage : MonoBehaviour {
                     item_slot = container.GetChild(0).GetComponent<ItemSlot>();
                 }
                 else {
-                    var item_slot_prefab = ResourcesLoader.getItemSlotPrefab();
-                    item_slot = Instantiate(item_slot_prefab, container).GetComponent<ItemSlot>();
+                    item_slot = Instantiate(ResourcesLoader.getItemSlotPrefab(), container).GetComponent<ItemSlot>();
                 }
                 item_slot.SetSize();
                 if (item.ItemType <= EquipType.ItemTypeCOMBINE) {
