@@ -32,9 +32,9 @@ public class EquipCollection : MonoBehaviour
             var cnf = cnfList[i];
             content.ReloadViewListWithOldChild(i, prefab, slot =>
             {
-                var showL = slot.GetComponent<EquipCollectionSlot>();
+                var collectionSlot = slot.GetComponent<EquipCollectionSlot>();
                 ServerData.ResEquipCollectionInfo.CollectionInfo.TryGetValue(cnf.Id, out var collection);
-                showL.Show(cnf, collection);
+                collectionSlot.Show(cnf, collection);
             });
             yield return null;
         }
@@ -142,7 +142,7 @@ public class EquipCollectionSlot : MonoBehaviour
             var notCollection = collection == null || !collection.ItemNameList.ContainsKey(k);
             content.ReloadViewListWithOldChild(i, ResourcesLoader.getItemSlotPrefab(), child =>
             {
-                var showL = child.GetComponent<ItemSlot>();
+                var itemSlot = child.GetComponent<ItemSlot>();
                 List<LogicSer.Item> itemInpack = null;
                 child.SetRedDotOff();
                 if (!complete)
@@ -153,7 +153,7 @@ public class EquipCollectionSlot : MonoBehaviour
                         child.SetOnRedDot();
                     }
                 }
-                showL.Show(item.Id, 1);
+                itemSlot.Show(item.Id, 1);
                 child.Btn(() =>
                 {
                     if (complete)
@@ -185,14 +185,14 @@ public class EquipCollectionSlot : MonoBehaviour
                         });
                     }, null);
                 }, true);
-                showL.SetSize(90, 90);
+                itemSlot.SetSize(90, 90);
                 if (cnf.LevelNeed > ServerData.GetRoleLv() || notCollection)
                 {
-                    showL.SetBlack();
+                    itemSlot.SetBlack();
                 }
                 else
                 {
-                    showL.SetWhite();
+                    itemSlot.SetWhite();
                 }
             });
             yield return null;
