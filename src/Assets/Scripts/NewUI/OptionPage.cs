@@ -59,10 +59,10 @@ public class OptionPage : MonoBehaviour
             PlayerCache.StoreInUnity("gameVolume", (double)val);
         });
 
-        Transform transform_ = transform.Find("closeDrop");
+        Transform closeDrop = transform.Find("closeDrop");
         if (!PlayerCache.HasKey("物品掉落")) { PlayerCache.StoreInUnity("物品掉落", true); }
-        Toggle toggle = Utils.Find<Toggle>(transform_, "switch/on");
-        Utils.Find<Toggle>(transform_, "switch/on").isOn = !dropEffect;
+        Toggle toggle = Utils.Find<Toggle>(closeDrop, "switch/on");
+        Utils.Find<Toggle>(closeDrop, "switch/on").isOn = !dropEffect;
         toggle.onValueChanged.AddListener((bool val) =>
         {
             PlayerCache.StoreInUnity("物品掉落", val);
