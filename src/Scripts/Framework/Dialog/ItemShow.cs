@@ -23,7 +23,7 @@ public class ItemShow : MonoBehaviour
     public static ItemShow GetInstance() => ItemShow.instance;
 
     /// <summary>以默认样式打开</summary>
-    public ItemShowCell OpenDailog(params Item[] list)
+    public ItemShowCell OpenDialog(params Item[] list)
     {
         int startIndex = 0;
         ItemShowCell cell = null;

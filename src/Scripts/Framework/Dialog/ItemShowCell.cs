@@ -211,7 +211,7 @@ public static class extendItemShowCell
     /// <summary>打开默认样式</summary>
     public static ItemShowCell OpenDialog(this Item item)
     {
-        return ItemShow.GetInstance().OpenDailog(item);
+        return ItemShow.GetInstance().OpenDialog(item);
     }
 
     /// <summary>属性放在content列表</summary>

@@ -208,7 +208,7 @@ public class RolePackage : MonoBehaviour {
                             if (equip.Item.ItemType == item.ItemType)
                                 itemIndex.Add(equip.Item);
                         }
-                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDailog(itemIndex.ToArray());
+                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDialog(itemIndex.ToArray());
                         itemShow.AddBtnEvent(() => {
                             ExtentOfTips.Confirm("确定出售吗？", () =>
                             net.SendAndListen<ReqUsedItem, ResUsedItem>(MsgId.UsedItem, req => {
@@ -284,7 +284,7 @@ public class RolePackage : MonoBehaviour {
                 else if (item.ItemType > EquipType.ItemTypeCOMBINE) {
                     item_slot.Show(item);
                     Extend.Btn(item_slot.transform, () => {
-                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDailog(item);
+                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDialog(item);
                         if (item.ItemType == EquipType.ItemTypeRUBBISH || item.ItemType == EquipType.ItemTypeDRUG)
                         {
                             itemShow.AddBtnEvent(() => {

@@ -127,7 +127,7 @@ public class WearingEquip : MonoBehaviour
             itemSlot.Show(item.Item);
             itemSlot.transform.Btn(() =>
             {
-                ItemShowCell window = ItemShow.GetInstance().OpenDailog(new Item[] { item.Item });
+                ItemShowCell window = ItemShow.GetInstance().OpenDialog(new Item[] { item.Item });
                 window.setWearing(true);
                 window.AddBtnEvent(() =>
                 {
