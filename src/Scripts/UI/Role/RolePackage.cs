@@ -56,22 +56,22 @@ public class RolePackage : MonoBehaviour {
         Extend.Btn(onekey, () => {
             if (!check_combine()) return;
             if (show) {
-                onekeyComineFunction();
+                onekeyCombineFunction();
                 return;
             }
             ExtentOfTips.Confirm("使用一键合成将自动合成所有可以合成的装备,一键合成无法一次合到最终结果，可能需要多次一键合成\n" + "务必提前保存好您不需要合成的装备\n本提示此次登录只显示一次".ColorText("red"),
             () => {
-                onekeyComineFunction();
+                onekeyCombineFunction();
                 show = true;
             });
         });
 
         UIManager.NewRoundTask(5000f, _ => {
             if (!PlayerCache.RestoreInUnity<bool>(ServerData.GetRoleUid() + "autoCombine")) return;
-            onekeyComineFunction(false);
+            onekeyCombineFunction(false);
         });
     }
-    void onekeyComineFunction(bool showTips = true) {
+    void onekeyCombineFunction(bool showTips = true) {
         Dictionary<int, List<long>> combineCounter = new Dictionary<int, List<long>>();
         ConfigManager instance = ConfigManager.GetInstance();
 
@@ -95,12 +95,9 @@ public class RolePackage : MonoBehaviour {
                 var times = kv.Value.Count / 3;
                 for (var i = 0; i < times; i++) {
                     Dictionary<long, bool> uuid_map = new Dictionary<long, bool>();
-                    long i1 = kv.Value[i * 3];
-                    long i2 = kv.Value[i * 3 + 1];
-                    long i3 = kv.Value[i * 3 + 2];
-                    uuid_map[i1] = true;
-                    uuid_map[i2] = true;
-                    uuid_map[i3] = true;
+                    uuid_map[kv.Value[i * 3]] = true;
+                    uuid_map[kv.Value[i * 3 + 1]] = true;
+                    uuid_map[kv.Value[i * 3 + 2]] = true;
                     combineList.Add(new CombineData { ItemUidMap = uuid_map });
                 }
             }
@@ -145,7 +142,7 @@ public class RolePackage : MonoBehaviour {
 
         for (int i = 0; i < totalPage; i++) {
             packIndexBtn.ReloadViewListWithOldChild(i,child=>{
-                int tmp = i;
+                int pageIndex = i;
                 Utils.Find<Text>(child,"Text").text = $"{i + 1}";
                 var toggle = child.GetComponent<Toggle>();
                 toggle.onValueChanged.RemoveAllListeners();
@@ -160,9 +157,9 @@ public class RolePackage : MonoBehaviour {
                         return;
                     }
                     //裁剪list
-                    int curTotalCount = tmp * perPackSize;
+                    int curTotalCount = pageIndex * perPackSize;
                     int leftCount = total - curTotalCount;
-                    curIndex = tmp;
+                    curIndex = pageIndex;
                     if (curTotalCount >= total) {
                         OnEnable();
                         return;
@@ -198,8 +195,7 @@ public class RolePackage : MonoBehaviour {
                     item_slot = container.GetChild(0).GetComponent<ItemSlot>();
                 }
                 else {
-                    var item_slot_prefab = ResourcesLoader.getItemSlotPrefab();
-                    item_slot = Instantiate(item_slot_prefab, container).GetComponent<ItemSlot>();
+                    item_slot = Instantiate(ResourcesLoader.getItemSlotPrefab(), container).GetComponent<ItemSlot>();
                 }
                 item_slot.SetSize();
                 if (item.ItemType <= EquipType.ItemTypeCOMBINE) {
@@ -212,7 +208,7 @@ public class RolePackage : MonoBehaviour {
                             if (equip.Item.ItemType == item.ItemType)
                                 itemIndex.Add(equip.Item);
                         }
-                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDailog(itemIndex.ToArray());
+                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDialog(itemIndex.ToArray());
                         itemShow.AddBtnEvent(() => {
                             ExtentOfTips.Confirm("确定出售吗？", () =>
                             net.SendAndListen<ReqUsedItem, ResUsedItem>(MsgId.UsedItem, req => {
@@ -288,7 +284,7 @@ public class RolePackage : MonoBehaviour {
                 else if (item.ItemType > EquipType.ItemTypeCOMBINE) {
                     item_slot.Show(item);
                     Extend.Btn(item_slot.transform, () => {
-                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDailog(item);
+                        ItemShowCell itemShow = ItemShow.GetInstance().OpenDialog(item);
                         if (item.ItemType == EquipType.ItemTypeRUBBISH || item.ItemType == EquipType.ItemTypeDRUG)
                         {
                             itemShow.AddBtnEvent(() => {
