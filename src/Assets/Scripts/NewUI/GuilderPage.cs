@@ -31,9 +31,9 @@ public class GuilderPage : MonoBehaviour
                 Transform content = transform.Find("pageOfView/list/Viewport/Content");
                 int index = 0;
                 content.CloseAllChild();
-                foreach (KeyValuePair<string, int> loopObject in res.GuildList)
+                foreach (KeyValuePair<string, int> guild in res.GuildList)
                 {
-                    index = content.ReloadViewListWithOldChild(index, child => { child.GetComponent<Text>().text = loopObject.Key.ColorText("yellow") + " 行会\t\t\t  " + loopObject.Value.ToString().ColorText("green") + "人"; });
+                    index = content.ReloadViewListWithOldChild(index, child => { child.GetComponent<Text>().text = guild.Key.ColorText("yellow") + " 行会\t\t\t  " + guild.Value.ToString().ColorText("green") + "人"; });
                 }
             });
         });

@@ -31,7 +31,7 @@ public class GuilderTouXi : MonoBehaviour
         if (instance.curMapCnf == null) { return; }
         peopleCnt = 0;
         int guildId = ServerData.GetRoleData().GuildId;
-        foreach (var loopObject in instance.RoleMap) { if (loopObject.Value.RoleGuild() == guildId) { peopleCnt++; } }
+        foreach (var pair in instance.RoleMap) { if (pair.Value.RoleGuild() == guildId) { peopleCnt++; } }
         Utils.Find<Text>(transform, "peopleCnt").text = $"栈道本行会人员数量{peopleCnt}人";
     }
 }

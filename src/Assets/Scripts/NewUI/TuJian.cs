@@ -16,11 +16,11 @@ public class TuJian : MonoBehaviour
     {
         content = transform.Find("view/port/Content");
         content.CloseAllChild();
-        foreach (var loopObject in ConfigManager.GetConfigList<TujianShow>())
+        foreach (var cnf in ConfigManager.GetConfigList<TujianShow>())
         {
             bool find = false;
-            foreach (var list in listOfShow) { if (list != null && list[0].MonName == loopObject.MonName) { find = true; list.Add(loopObject); break; } }
-            if (!find) { listOfShow.Add(new List<TujianShow>() { loopObject }); }
+            foreach (var list in listOfShow) { if (list != null && list[0].MonName == cnf.MonName) { find = true; list.Add(cnf); break; } }
+            if (!find) { listOfShow.Add(new List<TujianShow>() { cnf }); }
         }
     }
 

@@ -38,14 +38,14 @@ public class TujianSlot : MonoBehaviour
         }
 
         TujianShow oldCnf = null;
-        foreach (var loopObject in showListTmp)
+        foreach (var showCnf in showListTmp)
         {
-            if (takedCnt < loopObject.RewardNeed)
+            if (takedCnt < showCnf.RewardNeed)
             {
-                cnf = loopObject;
+                cnf = showCnf;
                 break;
             }
-            oldCnf = loopObject;
+            oldCnf = showCnf;
         }
 
         Action<TujianShow> SetText = thisCnf =>
