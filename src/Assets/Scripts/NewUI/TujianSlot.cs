@@ -25,20 +25,20 @@ public class TujianSlot : MonoBehaviour
         showNameText = Utils.Find<Text>(transform, "ShowName");
     }
 
-    public void Show(int killCnt, int takedCnt, string monName, Action ResCall, List<TujianShow> showListTmp)
+    public void Show(int killCnt, int takedCnt, string monName, Action ResCall, List<TujianShow> showList)
     {
         load();
         gameObject.SetActive(true);
         monName = UtilsExtend.replaceAllDigt(monName);
         TujianShow cnf = null;
-        if (showListTmp == null)
+        if (showList == null)
         {
             gameObject.SetActive(false);
             return;
         }
 
         TujianShow oldCnf = null;
-        foreach (var showCnf in showListTmp)
+        foreach (var showCnf in showList)
         {
             if (takedCnt < showCnf.RewardNeed)
             {
@@ -56,9 +56,9 @@ public class TujianSlot : MonoBehaviour
 
         if (cnf == null)
         {
-            if (showListTmp.Count > 0)
+            if (showList.Count > 0)
             {
-                cnf = showListTmp[0];
+                cnf = showList[0];
                 SetText.Invoke(oldCnf);
                 need.text = "已结束".ColorText("red");
                 reward.text = "";
