@@ -423,7 +423,7 @@ public class GuildPersonInfo : MonoBehaviour
     private Transform confirm;
     private Transform cancel;
 
-    private void show()
+    private void load()
     {
         if (init)
         {
@@ -441,7 +441,7 @@ public class GuildPersonInfo : MonoBehaviour
 
     public void Show(GuildPerson person)
     {
-        show();
+        load();
         roleName.text = person.Name;
         switch (person.TypeOfPerson)
         {

@@ -9,11 +9,11 @@ public class RankSlot : MonoBehaviour
     Text roleVal;
     Text rankIndex;
     Image bg;
-    bool load;
-    void load_()
+    bool loaded;
+    void load()
     {
-        if (load) { return; }
-        load = true;
+        if (loaded) { return; }
+        loaded = true;
         roleName = Utils.Find<Text>(transform, "name");
         roleVal = Utils.Find<Text>(transform, "val");
         rankIndex = Utils.Find<Text>(transform, "rank");
@@ -22,7 +22,7 @@ public class RankSlot : MonoBehaviour
 
     public void Show(RankBean bean, int index, string prefix)
     {
-        load_();
+        load();
         roleName.text = bean.Name;
         roleVal.text = prefix + bean.Val.NumShowChinese();
         rankIndex.text = index >= 3 ? (index + 1).ToString().ColorText("white") : (index + 1).ToString();

@@ -14,11 +14,11 @@ public class TujianSlot : MonoBehaviour
     Text need;
     Text reward;
     Text showNameText;
-    bool load_;
+    bool loaded;
     void load()
     {
-        if (load_) { return; }
-        load_ = true;
+        if (loaded) { return; }
+        loaded = true;
         monName = Utils.Find<Text>(transform, "Title");
         need = Utils.Find<Text>(transform, "need");
         reward = Utils.Find<Text>(transform, "reward");

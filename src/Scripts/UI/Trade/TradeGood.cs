@@ -2,16 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 public class TradeGood : MonoBehaviour
 {
-    bool load;
+    bool loaded;
     Image img;
     Image priceItem;
     Text itemName;
     Text sellPrice;
     Text sellCnt;
 
-    void load_()
+    void load()
     {
-        if (load) return; load = true;
+        if (loaded) return; loaded = true;
         img = transform.Find<Image>("bgslot/img");
         priceItem = transform.Find<Image>("priceItem");
         itemName = transform.Find<Text>("itemName");
@@ -21,7 +21,7 @@ public class TradeGood : MonoBehaviour
 
     public void Show(LogicSer.SellBean bean)
     {
-        load_();
+        load();
         if (bean.Good.ItemType <= LogicSer.EquipType.ItemTypeMAX)
         {
             sellCnt.text = "+" + bean.Good.Star;
