@@ -10,9 +10,9 @@ public class LotteryPage : MonoBehaviour
 {
     void Awake()
     {
-        Transform tag = this.transform.Find("btnGroup");
-        int ContentIndex = 0;
-        ContentIndex = tag.ReloadViewListWithOldChild(ContentIndex, (child) =>
+        Transform btnGroup = this.transform.Find("btnGroup");
+        int index = 0;
+        index = btnGroup.ReloadViewListWithOldChild(index, (child) =>
         {
             child.Find<Text>("Text").text = "金币抽奖";
             child.GetComponent<Toggle>().onValueChanged.AddListener((val) =>
@@ -20,7 +20,7 @@ public class LotteryPage : MonoBehaviour
                 transform.Find("gold").gameObject.SetActive(val);
             });
         });
-        ContentIndex = tag.ReloadViewListWithOldChild(ContentIndex, (child) =>
+        index = btnGroup.ReloadViewListWithOldChild(index, (child) =>
         {
             child.Find<Text>("Text").text = "元宝抽奖";
             var toggle = child.GetComponent<Toggle>();
@@ -32,7 +32,7 @@ public class LotteryPage : MonoBehaviour
                 transform.Find("diamond").gameObject.SetActive(val);
             });
         });
-        tag.GetChild(0).GetComponent<Toggle>().isOn = true;
+        btnGroup.GetChild(0).GetComponent<Toggle>().isOn = true;
         UIManager.GetInstance().StartCoroutine(LoadGoldPage());
         UIManager.GetInstance().StartCoroutine(LoadDiamondPage());
     }
