@@ -13,7 +13,7 @@ public class AchieveSlot : MonoBehaviour
 {
     Text achieveName;
     Text reward;
-    Text desr;
+    Text desc;
     Transform takeBtn;
     bool init;
     void awake()
@@ -25,7 +25,7 @@ public class AchieveSlot : MonoBehaviour
         init = true;
         achieveName = Utils.Find<Text>(transform, "name");
         reward = Utils.Find<Text>(transform, "reward");
-        desr = Utils.Find<Text>(transform, "desc");
+        desc = Utils.Find<Text>(transform, "desc");
         takeBtn = transform.Find("takeBtn");
     }
     public void Show(Achieve cnf, long completeCnt, Action call)
@@ -60,7 +60,7 @@ public class AchieveSlot : MonoBehaviour
             reward.text += "\n" + extendItemShowCell.GetAttributeText(attr, "\n");
         }
 
-        desr.text = string.Format("{0}({1}/{2})", cnf.CompleteDesc, completeCnt, cnf.Count);
+        desc.text = string.Format("{0}({1}/{2})", cnf.CompleteDesc, completeCnt, cnf.Count);
         if (completeCnt >= cnf.Count)
         {   // take
             takeBtn.gameObject.SetActive(true);

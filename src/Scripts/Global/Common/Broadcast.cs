@@ -38,7 +38,7 @@ public class Broadcast : MonoBehaviour
     private Text _textMsg;
 
     //文本坐标
-    private RectTransform _textPosotion;
+    private RectTransform _textPosition;
 
     //开始坐标
     private float _textStart;
@@ -50,7 +50,7 @@ public class Broadcast : MonoBehaviour
     {
         EventManager.Singleton.Add("New_Broadcast", PlayBroadcast);
         _textMsg = transform.Find("Message").GetComponent<Text>();
-        _textPosotion = _textMsg.GetComponent<RectTransform>();
+        _textPosition = _textMsg.GetComponent<RectTransform>();
     }
 
     void OnDestroy()
@@ -89,7 +89,7 @@ public class Broadcast : MonoBehaviour
                     //文字移动
                     _textOffset -= Time.deltaTime * Speed;
                     float textPosX = _textStart + _textOffset;
-                    _textPosotion.anchoredPosition = new Vector2(textPosX, 0);
+                    _textPosition.anchoredPosition = new Vector2(textPosX, 0);
                     return;
                 }
                 //文字移动结束
@@ -102,10 +102,10 @@ public class Broadcast : MonoBehaviour
                     //滚动新的广播
                     _currentMsg = _broadcastList[0];
                     _broadcastList.RemoveAt(0);
-                    _textPosotion.anchoredPosition = new Vector2(750, 0);
+                    _textPosition.anchoredPosition = new Vector2(750, 0);
                     _textMsg.text = _currentMsg;
                     _textOffset = 720 + _textMsg.preferredWidth + 60;
-                    _textStart = _textPosotion.anchoredPosition.x - _textOffset;
+                    _textStart = _textPosition.anchoredPosition.x - _textOffset;
                     _playState = PlayState.Playing;
                 }
                 else
