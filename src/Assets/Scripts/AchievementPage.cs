@@ -64,8 +64,7 @@ public class AchieveSlot : MonoBehaviour
         if (completeCnt >= cnf.Count)
         {   // take
             takeBtn.gameObject.SetActive(true);
-            Transform btn = takeBtn;
-            Extend.Btn(btn, () =>
+            Extend.Btn(takeBtn, () =>
              {
                  var net = LogicService.GetInstance().net;
                  net.SendDataToServer(LogicSer.MsgId.TakeAchievementReward, (ReqTakeAchievementReward req) =>
@@ -136,7 +135,7 @@ public class AchievementPage : MonoBehaviour
                 }
                 else
                 {
-                    nameMap[temp.Type.ToString() + "#" + temp.Val] = temp; ;
+                    nameMap[temp.Type.ToString() + "#" + temp.Val] = temp;
                 }
             }
 

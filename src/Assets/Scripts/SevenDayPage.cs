@@ -42,16 +42,16 @@ public class SevenDayPage : MonoBehaviour
                     Extend.Btn(child, () =>
                     {
                         LogicService.GetInstance().net.SendAndListen(LogicSer.MsgId.SevenDayRewardTake,
-                            new Action<ReqSevenDayRewardTake>((req) =>
+                            (ReqSevenDayRewardTake req) =>
                             {
                                 req.Day = cnf.Id;
-                            }), new Action<ResSevenDayRewardTake>((res) =>
+                            }, (ResSevenDayRewardTake res) =>
                             {
                                 ServerData.GetRoleData().SevenDayTaked.Add(cnf.Id);
                                 takeObj.SetActive(true);
                                 takeBtn.SetActive(false);
                                 Utils.ButtonUnset(child);
-                            }), true);
+                            }, true);
                     }, true);
                 }
             });

@@ -19,7 +19,6 @@ public class GamePlay: MonoBehaviour
 	void Awake()
 	{
 		var btnGroup = transform.Find("pageBg/btnGroup");
-		var pageGroup = transform.Find("pageBg/pageContent");
 		int num = 0;
 		pageNode = transform.Find("pageBg/pageContent");
 		Extend.Btn(transform.Find("pageBg/pageContent/Close"), () =>

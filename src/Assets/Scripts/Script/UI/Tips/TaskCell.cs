@@ -45,7 +45,7 @@ public class TaskCell : MonoBehaviour {
             index = rewardContent.ReloadViewListWithOldChild(index, ResourcesLoader.getItemSlotPrefab(),
                 (child) => {
                     ItemSlot slot = child.GetComponent<ItemSlot>();
-                    slot.Show(id, (long) cnt);
+                    slot.Show(id, cnt);
                     slot.SetSize(100, 100);
                 });
         }
