@@ -53,7 +53,7 @@ public class ChatService : MonoBehaviour
 
         illegal = false;
         var midMsg = UtilsExtend.replaceAllDigt(msg);
-        var replaceMsg = replaceThis(midMsg, " ", " ", "    ", ",", ".", "#", "*", "-");
+        var replaceMsg = removeAll(midMsg, " ", " ", "    ", ",", ".", "#", "*", "-");
         foreach (var pair in wordLengthMap.Where(p => p.Key > 0).OrderByDescending(p => p.Key))
         {
             foreach (var word in pair.Value)
@@ -68,7 +68,7 @@ public class ChatService : MonoBehaviour
         return replaceMsg;
     }
 
-    private static string replaceThis(string line, params string[] mask)
+    private static string removeAll(string line, params string[] mask)
     {
         foreach (var m in mask) { line = line.Replace(m, ""); }
         return line;
