@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class ChatPage : MonoBehaviour
 {
-    public static Dictionary<string, bool> banChatList_ = new Dictionary<string, bool>();
+    public static Dictionary<string, bool> banChatMap = new Dictionary<string, bool>();
     string banChatList
     {
         get
@@ -27,15 +27,15 @@ public class ChatPage : MonoBehaviour
             PlayerCache.StoreInUnity("屏蔽玩家", value);
             if (value == null)
             {
-                banChatList_.Clear();
+                banChatMap.Clear();
             }
             else
             {
                 var chats = value.Split(',');
-                banChatList_.Clear();
+                banChatMap.Clear();
                 foreach (var item in chats)
                 {
-                    banChatList_[item] = true;
+                    banChatMap[item] = true;
                 }
             }
         }
@@ -210,7 +210,7 @@ public class ChatPage : MonoBehaviour
         var index = 0;
         foreach (var chat in chats)
         {
-            if (banChatList_.ContainsKey(chat.SelfName))
+            if (banChatMap.ContainsKey(chat.SelfName))
             {
                 continue;
             }
@@ -224,11 +224,11 @@ public class ChatPage : MonoBehaviour
                 child.Btn(() =>
                 {
                     var inputL = Utils.Find<InputField>(this.transform, "input_ban");
-                    if (banChatList_.ContainsKey(chat.SelfName))
+                    if (banChatMap.ContainsKey(chat.SelfName))
                     {
                         return;
                     }
-                    banChatList_.Add(chat.SelfName, true);
+                    banChatMap.Add(chat.SelfName, true);
                     inputL.text = inputL.text + "," + chat.SelfName;
                     this.banChatList = inputL.text;
                     UtilsExtend.CopyToClibord(chat.SelfName);
