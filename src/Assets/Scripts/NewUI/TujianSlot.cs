@@ -14,38 +14,38 @@ public class TujianSlot : MonoBehaviour
     Text need;
     Text reward;
     Text showNameText;
-    bool load_;
+    bool loaded;
     void load()
     {
-        if (load_) { return; }
-        load_ = true;
+        if (loaded) { return; }
+        loaded = true;
         monName = Utils.Find<Text>(transform, "Title");
         need = Utils.Find<Text>(transform, "need");
         reward = Utils.Find<Text>(transform, "reward");
         showNameText = Utils.Find<Text>(transform, "ShowName");
     }
 
-    public void Show(int killCnt, int takedCnt, string monName, Action ResCall, List<TujianShow> showListTmp)
+    public void Show(int killCnt, int takedCnt, string monName, Action ResCall, List<TujianShow> showList)
     {
         load();
         gameObject.SetActive(true);
         monName = UtilsExtend.replaceAllDigt(monName);
         TujianShow cnf = null;
-        if (showListTmp == null)
+        if (showList == null)
         {
             gameObject.SetActive(false);
             return;
         }
 
         TujianShow oldCnf = null;
-        foreach (var loopObject in showListTmp)
+        foreach (var showCnf in showList)
         {
-            if (takedCnt < loopObject.RewardNeed)
+            if (takedCnt < showCnf.RewardNeed)
             {
-                cnf = loopObject;
+                cnf = showCnf;
                 break;
             }
-            oldCnf = loopObject;
+            oldCnf = showCnf;
         }
 
         Action<TujianShow> SetText = thisCnf =>
@@ -56,9 +56,9 @@ public class TujianSlot : MonoBehaviour
 
         if (cnf == null)
         {
-            if (showListTmp.Count > 0)
+            if (showList.Count > 0)
             {
-                cnf = showListTmp[0];
+                cnf = showList[0];
                 SetText.Invoke(oldCnf);
                 need.text = "已结束".ColorText("red");
                 reward.text = "";
